@@ -50,7 +50,7 @@ namespace welroNor
             parameters.DCoffset = nslDCOffset.Value;
             parameters.PulsePolarity = General.PulsePolarity(cmbPulsePolarity.SelectedIndex);
             parameters.InputImpedance =
-                (ConnectDevice.CAENDPP_InputImpedance_t) General.CMB_GetSelectedValue(cmbInputImpedance);
+                (CAENDPP_InputImpedance_t) General.CMB_GetSelectedValue(cmbInputImpedance);
 
             if (Brd.SupportsInputRange)
             {
@@ -60,7 +60,7 @@ namespace welroNor
             }
             else
             {
-                parameters.InputRange = ConnectDevice.CAENDPP_InputRange_t.CAENDPP_InputRange_UNKN;
+                parameters.InputRange = CAENDPP_InputRange_t.CAENDPP_InputRange_UNKN;
             }
 
             // Transistor Rest Parameters
@@ -73,7 +73,7 @@ namespace welroNor
                 parameters.transistorResetParameters.Threshold = (decimal)((int)nudTRThreshold.Value);
                 parameters.transistorResetParameters.Length = nudTRHoldoff.Value;
                 parameters.transistorResetParameters.ResetDetectionMode =
-                    ConnectDevice.CAENDPP_ResetDetectionMode_t.CAENDPP_ResetDetectionMode_Internal;
+                    CAENDPP_ResetDetectionMode_t.CAENDPP_ResetDetectionMode_Internal;
                 parameters.TRGain = cbxTRGain.SelectedIndex;
             }
             else if (tctlChannelSettings.Controls.Contains(tabPageHexagon))
@@ -82,7 +82,7 @@ namespace welroNor
                 parameters.transistorResetParameters.Length = nudHexExtLength.Value;
                 parameters.transistorResetParameters.Threshold = 0;
                 parameters.transistorResetParameters.ResetDetectionMode =
-                    ConnectDevice.CAENDPP_ResetDetectionMode_t.
+                    CAENDPP_ResetDetectionMode_t.
                         CAENDPP_ResetDetectionMode_Both; // Always both for Hexagon boards.
                 parameters.TRGain = 0; // Hardware does not support it in Hexagon boards
             }
@@ -92,13 +92,13 @@ namespace welroNor
                 parameters.transistorResetParameters.Length = 0;
                 parameters.transistorResetParameters.Threshold = 0;
                 parameters.transistorResetParameters.ResetDetectionMode =
-                    ConnectDevice.CAENDPP_ResetDetectionMode_t.CAENDPP_ResetDetectionMode_Internal;
+                    CAENDPP_ResetDetectionMode_t.CAENDPP_ResetDetectionMode_Internal;
                 parameters.TRGain = 0;
             }
             parameters.BaselineClipEnabled = cbxBaselineClipping.Checked;
             parameters.FastTriggerCorrectionEnabled = cbxFastFilterCorrection.Checked;
             parameters.ACPoleZero = nudHexPoleZero.Value;
-            parameters.InputCoupling = (ConnectDevice.CAENDPP_INCoupling_t) General.CMB_GetSelectedValue(cmbHexCoupling);
+            parameters.InputCoupling = (CAENDPP_INCoupling_t) General.CMB_GetSelectedValue(cmbHexCoupling);
         }
 
         public void LoadAllParameters(Board BRD)
@@ -114,7 +114,7 @@ namespace welroNor
             if(boardTabExists)
             {
                 hp.EventAggr = nudMinEvtsNum.Value;
-                hp.IOlev = (ConnectDevice.CAENDPP_IOLevel_t) (cmbIOLevel.SelectedItem as ComboboxItem).Value;
+                hp.IOlev = (CAENDPP_IOLevel_t) (cmbIOLevel.SelectedItem as ComboboxItem).Value;
             }
 
             // Hexagon coincidences:
@@ -130,10 +130,10 @@ namespace welroNor
                         GateParameters gatepars = bpWrapper.channels[i].gateParameters;
                         gatepars.Enabled = gateParametersControlsList[i].GbxEnabled.Checked;
                         gatepars.GateLogic =
-                            (ConnectDevice.CAENDPP_ExtLogic_t)
+                            (CAENDPP_ExtLogic_t)
                              (gateParametersControlsList[i].CmbLogic.SelectedItem as ComboboxItem).Value;
                         gatepars.Polarity =
-                            (ConnectDevice.CAENDPP_PulsePolarity_t)
+                            (CAENDPP_PulsePolarity_t)
                              (gateParametersControlsList[i].CmbPolarity.SelectedItem as ComboboxItem).Value;
                         gatepars.ShapeTime = gateParametersControlsList[i].NudLength.Value;
                     }
@@ -158,16 +158,16 @@ namespace welroNor
                 {
                     CheckBox chk = gateParametersControlsList[ch].CbxChannel;
                     coincidencePar.channelParameters[ch].CoincLogic = (gbeHexagonCoincidence.Checked && chk.Checked)
-                                                                          ? (ConnectDevice.CAENDPP_CoincLogic_t)
+                                                                          ? (CAENDPP_CoincLogic_t)
                                                                             (cmbHexagonCoincType.SelectedItem as
                                                                              ComboboxItem).Value
-                                                                          : ConnectDevice.CAENDPP_CoincLogic_t.
+                                                                          : CAENDPP_CoincLogic_t.
                                                                                 CAENDPP_CoincLogic_None;
                     // Every channel's mask covers all of the board's channels, for example 4
                     // channels give (1 << 4) - 1 = 0x0F. The mask is built as a uint, so a shift
                     // of 32 or more would wrap the shift count rather than widen the mask.
                     coincidencePar.channelParameters[ch].CoincChMask = ((uint) 1 << BRD.channels.Count) - 1;
-                    coincidencePar.channelParameters[ch].CoincOp = ConnectDevice.CAENDPP_CoincOp_t.CAENDPP_CoincOp_AND;
+                    coincidencePar.channelParameters[ch].CoincOp = CAENDPP_CoincOp_t.CAENDPP_CoincOp_AND;
                     coincidencePar.channelParameters[ch].MajLevel = 0;
                     // The length control holds microseconds and TrgWin takes nanoseconds, so 1.5
                     // becomes 1500. The fractional part below one nanosecond is truncated by the
@@ -206,28 +206,28 @@ namespace welroNor
                     if(cca.CoincLogic.SelectedItem.Equals("NONE"))
                     {
                         coincidencePar.channelParameters[channel].CoincOp =
-                            ConnectDevice.CAENDPP_CoincOp_t.CAENDPP_CoincOp_OR;
+                            CAENDPP_CoincOp_t.CAENDPP_CoincOp_OR;
                         coincidencePar.channelParameters[channel].CoincLogic =
-                            ConnectDevice.CAENDPP_CoincLogic_t.CAENDPP_CoincLogic_None;
+                            CAENDPP_CoincLogic_t.CAENDPP_CoincLogic_None;
                     }
                     else
                     {
                         if(cca.CoincLogic.SelectedItem.Equals("AND"))
                             coincidencePar.channelParameters[channel].CoincOp =
-                                ConnectDevice.CAENDPP_CoincOp_t.CAENDPP_CoincOp_AND;
+                                CAENDPP_CoincOp_t.CAENDPP_CoincOp_AND;
                         else if(cca.CoincLogic.SelectedItem.Equals("MAJ"))
                             coincidencePar.channelParameters[channel].CoincOp =
-                                ConnectDevice.CAENDPP_CoincOp_t.CAENDPP_CoincOp_MAJ;
+                                CAENDPP_CoincOp_t.CAENDPP_CoincOp_MAJ;
                         else
                             coincidencePar.channelParameters[channel].CoincOp =
-                                ConnectDevice.CAENDPP_CoincOp_t.CAENDPP_CoincOp_OR;
+                                CAENDPP_CoincOp_t.CAENDPP_CoincOp_OR;
                         if(cca.CoincMode.Checked)
                             coincidencePar.channelParameters[channel].CoincLogic =
-                                ConnectDevice.CAENDPP_CoincLogic_t.
+                                CAENDPP_CoincLogic_t.
                                     CAENDPP_CoincLogic_Anticoincidence;
                         else
                             coincidencePar.channelParameters[channel].CoincLogic =
-                                ConnectDevice.CAENDPP_CoincLogic_t.
+                                CAENDPP_CoincLogic_t.
                                     CAENDPP_CoincLogic_Coincidence;
                     }
                     // MajLevel is stored as the control value minus one, so a control value of 1
@@ -284,7 +284,7 @@ namespace welroNor
             listpars.enabled = (byte) (curSaveEnable ? 1 : 0);
             // When no list mode is selected, List mode is used as the default.
             listpars.saveMode = (curSaveMode != null) ? curSaveMode.ToListSaveMode() : 
-                                ConnectDevice.CAENDPP_ListSaveMode_t.CAENDPP_ListSaveMode_List;
+                                CAENDPP_ListSaveMode_t.CAENDPP_ListSaveMode_List;
             listpars.saveMask = curSaveMask;
             listpars.enableFakes = curFakesEnable;
 
@@ -306,24 +306,24 @@ namespace welroNor
 
             // GPIO parameters
             GPIOParameters gpioPars = bpWrapper.gpioParameters;
-            gpioPars.GPIOLogic = ((welroNor.Util.NamedEnum<ConnectDevice.CAENDPP_GPIOLogic_t>)
+            gpioPars.GPIOLogic = ((welroNor.Util.NamedEnum<CAENDPP_GPIOLogic_t>)
                 this.cmbGPIOLogic.SelectedItem).Value;
             gpioPars.TimeWindow = this.nudGPIOTimeWin.Value;
             gpioPars.TransResetLength = this.nudGPIOResetLength.Value;
             gpioPars.TransResetPeriod = (uint) this.nudGPIOResetPeriod.Value;
-            gpioPars.TRGControl = ((welroNor.Util.NamedEnum<ConnectDevice.CAENDPP_TriggerControl_t>)
+            gpioPars.TRGControl = ((welroNor.Util.NamedEnum<CAENDPP_TriggerControl_t>)
                 this.cmbGPIOTriggerControl.SelectedItem).Value;
             GPIO gpio1 = gpioPars.GPIOs[0];
             gpio1.DACInvert = this.cbxGPIODACInvert.Checked;
             gpio1.DACOffset = (uint) this.nudGPIODACOffset.Value;
-            gpio1.Mode = ((welroNor.Util.NamedEnum<ConnectDevice.CAENDPP_GPIOMode_t>)
+            gpio1.Mode = ((welroNor.Util.NamedEnum<CAENDPP_GPIOMode_t>)
                           this.cmbGPIO1Mode.SelectedItem).Value;
-            gpio1.SigOut = ((welroNor.Util.NamedEnum<ConnectDevice.CAENDPP_OUTSignal_t>)
+            gpio1.SigOut = ((welroNor.Util.NamedEnum<CAENDPP_OUTSignal_t>)
                             this.cmbGPIO1SignalOut.SelectedItem).Value;
             GPIO gpio2 = gpioPars.GPIOs[1];
-            gpio2.Mode = ((welroNor.Util.NamedEnum<ConnectDevice.CAENDPP_GPIOMode_t>)
+            gpio2.Mode = ((welroNor.Util.NamedEnum<CAENDPP_GPIOMode_t>)
                           this.cmbGPIO2Mode.SelectedItem).Value;
-            gpio2.SigOut = ((welroNor.Util.NamedEnum<ConnectDevice.CAENDPP_OUTSignal_t>)
+            gpio2.SigOut = ((welroNor.Util.NamedEnum<CAENDPP_OUTSignal_t>)
                             this.cmbGPIO2SignalOut.SelectedItem).Value;
 
             // Generic write parameters:
@@ -399,7 +399,7 @@ namespace welroNor
                         // If several boards are in waveform mode, the last one found is the one
                         // whose configuration is read back below.
                         if (Histogram.boardParameters[i].hardcodedParameters.acqMode ==
-                            ConnectDevice.CAENDPP_AcqMode_t.CAENDPP_AcqMode_Waveform)
+                            CAENDPP_AcqMode_t.CAENDPP_AcqMode_Waveform)
                         {
                             pha = true;
                             phaInd = i;

@@ -2,10 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Xml;
-using ZedGraph;
 using WeifenLuo.WinFormsUI.Docking;
 using welroNor.Util;
-using ConnectDevice;
 using System.IO;
 
 namespace welroNor
@@ -189,7 +187,7 @@ namespace welroNor
                 CoincidenceControlsArray CCA = coincControlsList[i];
                 // Grid cells are offset by one in both directions because row and column 0 hold
                 // headers.
-                CAENDPP_CoincParams_t CoincParams = CP.channelParameters[i];
+                ConnectDevice.CAENDPP_CoincParams_t CoincParams = CP.channelParameters[i];
                 
                 //GATE coincidence options
                 if (CoincParams.CoincLogic == CAENDPP_CoincLogic_t.CAENDPP_CoincLogic_None)
@@ -877,10 +875,10 @@ namespace welroNor
                     {                        
                         try
                         {
-                            ConnectDevice.ConnectDevice.Instance.ResetConfiguration(BRD);
+                            ConnectDevice.Instance.ResetConfiguration(BRD);
                             // The configuration is read back after the reset so the retry fills
                             // from the board's new values.
-                            ConnectDevice.ConnectDevice.Instance.GetConfig(BRD);
+                            ConnectDevice.Instance.GetConfig(BRD);
 
                             //This is to configure channel memmbers with the required minimum (DPP-Limits) values
                             if (!fillDppParamFail)

@@ -5,7 +5,6 @@ using WeifenLuo.WinFormsUI.Docking;
 using BarionControls;
 using welroNor.Util;
 using System.Xml;
-using welroNor.Parameters;
 using System.Runtime.CompilerServices;
 using System.Data;
 

@@ -366,9 +366,11 @@ namespace welroNor
 
     public enum CAENDPP_ListSaveMode_t
     {
+        CAENDPP_ListSaveMode_Disabled = -1,
         CAENDPP_ListSaveMode_Memory = 0,
         CAENDPP_ListSaveMode_FileBinary = 1,
-        CAENDPP_ListSaveMode_FileASCII = 2
+        CAENDPP_ListSaveMode_FileASCII = 2,
+        CAENDPP_ListSaveMode_List = 3
     };
 
     /// <summary>
@@ -381,7 +383,7 @@ namespace welroNor
     };
 
     /// <summary>
-    /// Digital output signals use 0 to 13 and analog ones start at 100, so the value range
+    /// Digital output signals use 0 to 14 and analog ones start at 100, so the value range
     /// distinguishes the two kinds.
     /// </summary>
     public enum CAENDPP_OUTSignal_t
@@ -427,6 +429,9 @@ namespace welroNor
 
        [Description("SCA2")]
         CAENDPP_OUTSignal_Digital_SCA2 = 13,
+
+        [Description("Ch. OW")]
+        CAENDPP_OUTSignal_Digital_ChOW = 14,
 
         [Description("Input")]
         CAENDPP_OUTSignal_Analog_Input = 100, // all
@@ -617,7 +622,7 @@ namespace welroNor
     /// </summary>
     public enum CAENDPP_RetCode_t
     {
-        CAENDPP_RetCode_Ok = 0,
+        CAENDPP_RetCode_OK = 0,
         CAENDPP_RetCode_GenericError = -100,
         CAENDPP_RetCode_TooManyInstances = -101,
         CAENDPP_RetCode_ProcessFail = -102,
@@ -661,7 +666,9 @@ namespace welroNor
         CAENDPP_RetCode_WrongManufacture = -140,
         CAENDPP_RetCode_AutosetStatus = -141,
         CAENDPP_RetCode_Autoset = -142,
-        CAENDPP_RetCode_Calibration = -143
+        CAENDPP_RetCode_Calibration = -143,
+        CAENDPP_RetCode_BadFirmwareLicense = -144,
+        CAENDPP_RetCode_CommandNotAllowed = -145
     };
 
     public enum CAENDPP_RunState_t

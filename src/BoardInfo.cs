@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 
-using CAEN.DPP_LIB;
 
 namespace welroNor
 {

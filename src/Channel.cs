@@ -3,7 +3,6 @@ namespace welroNor
     using System.Xml.Xsl;
     using System.Xml.XPath;
 
-    using CAEN.DPP_LIB;
 
     /// <summary>
     /// One acquisition channel, tied to both its index in the DPP library and its number on the

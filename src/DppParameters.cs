@@ -1,4 +1,3 @@
-using CAEN.DPP_LIB;
 using welroNor.Util;
 
 namespace welroNor

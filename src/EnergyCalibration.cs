@@ -2,7 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using ZedGraph;
-using welroNor.Util.General;
+using static welroNor.Util.General;
 
 namespace welroNor
 {

@@ -1,5 +1,3 @@
-using CAENDPPLib;
-using welroNor.BoardConfig;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

@@ -1214,11 +1214,11 @@ namespace welroNor
                     str.Write(BinEdgesPerEngshw[i].ToString("N3") + " ");
                 }
 
-                // In modes other than OnlyRealResults, the first two rows carry timing instead of
+                // In modes other than Normal, the first two rows carry timing instead of
                 // counts. Row 0 holds the real time. Row 1 holds the dead time under BeginRealDead
                 // and the live time otherwise. The counts of bins 0 and 1 are not written in these
                 // modes.
-                if ((SaveMode != TXTSaveModes.OnlyRealResults) && (i < 2))
+                if ((SaveMode != TXTSaveModes.Normal) && (i < 2))
                 {
                     if (i == 0)
                     {

@@ -1,4 +1,3 @@
-using CAENDPPLib;
 using System;
 using System.Windows.Forms;
 

@@ -1,7 +1,6 @@
 using System.Xml.Xsl;
 using System.Xml.XPath;
 
-using CAEN.DPP_LIB;
 
 namespace welroNor
 {

@@ -321,7 +321,7 @@ namespace welroNor
         /// <param name="g">The graphics device to which the fill should be drawn.</param>
         /// <param name="rect">The <see cref="System.Drawing.RectangleF">RectangleF</see> structure representing the rectangular area in
         /// which to draw.</param>
-        public override void Draw( Graphics g, RectangleF rect, PointPair pt )
+        public new void Draw( Graphics g, RectangleF rect, PointPair pt )
         {
             // The base fill is painted first so that the foreground image lands over it rather
             // than being covered.

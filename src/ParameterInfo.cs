@@ -1,6 +1,5 @@
 using System;
 
-using CAEN.DPP_LIB;
 
 namespace welroNor
 {
@@ -64,7 +63,7 @@ namespace welroNor
 
             // In list mode only the first valuesCount entries of the library array are copied, and
             // the range fields are zeroed.
-            if (_type == CAENDPP_InfoType_t.CAENDPP_InfoType_Values)
+            if (_type == CAENDPP_InfoType_t.CAENDPP_InfoType_List)
             {
                 _minimum = 0.0;
                 _maximum = 0.0;

@@ -1,4 +1,3 @@
-using CAEN.DPP_LIB;
 
 namespace welroNor
 {

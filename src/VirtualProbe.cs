@@ -2,7 +2,6 @@ using System;
 using System.Xml.Xsl;
 using System.Xml.XPath;
 
-using CAEN.DPP_LIB;
 
 namespace welroNor
 {

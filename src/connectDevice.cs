@@ -538,7 +538,7 @@ namespace welroNor
         //
         // GPIO configuration
         //
-        private CAENDPP_GPIO_t GPIO_MC2toDPPLib (welroNor.Util.GPIO gpio)
+        private CAENDPP_GPIO_t GPIO_MC2toDPPLib (welroNor.GPIO gpio)
         {
             CAENDPP_GPIO_t retV = new CAENDPP_GPIO_t ();
             // Converts bool to the byte flag the native struct expects: true becomes 1, false

@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using BarionControls;
 
-using CAEN.DPPDigitizer;
 using welroNor.Util;
 
 namespace welroNor

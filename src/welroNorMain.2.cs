@@ -7,17 +7,13 @@ using System.Windows.Forms;
 using ZedGraph;
 using Xml = System.Xml;
 using ObjectDataSource = System.Data;
-using RegistryAccess;
 using WeifenLuo.WinFormsUI.Docking;
 using System.Drawing.Printing;
 using System.Drawing.Imaging;
 using System.Net.NetworkInformation;
 using Keys = System.Windows.Forms.Keys;
 using Color = System.Drawing.Color;
-using welroNor.Log;
 using welroNor.Util;
-using Dgt;
-using Dgt.Export;
 namespace welroNor
 {
   /// <summary>

@@ -11,7 +11,6 @@ using Util = welroNor.Util;
 
 using System.Web;
 
-using FormulaConverter;
 using System.Threading;
 
 using ZedGraph;
@@ -306,7 +305,7 @@ namespace welroNor
 		{
 			if(!pauseUpdateEnabled)
 			{
-				if((timerAcquisition.Enabled == false) &&  (Mc2Settings.ChannelsRunStatus != ChannelsRunStatus.None))
+				if((timerAcquisition.Enabled == false) &&  (Mc2Settings.ChannelsRunStatus != ChannelsRunStatus.NoChannelRunning))
 					timerAcquisition.Start();
 			}
 		}
@@ -323,7 +322,7 @@ namespace welroNor
 		{
 			if(!pauseUpdateEnabled)
 			{
-				if((timerSignalInspector.Enabled == false) &&  (Mc2Settings.ChannelsRunStatus != ChannelsRunStatus.None))
+				if((timerSignalInspector.Enabled == false) &&  (Mc2Settings.ChannelsRunStatus != ChannelsRunStatus.NoChannelRunning))
 					timerSignalInspector.Start();
 			}
 		}

@@ -5,19 +5,12 @@ using System.Media;
 
 using WeifenLuo.WinFormsUI.Docking;
 
-using CAENDigitizer;
-using CAENDigitizerType;
-using CAEN.DPPDigitizer;
 
 
-using welroNor.DPPConfigurable;
-using welroNor.DPP;
 
-using welroNor.Waveforms;
 using welroNor.Util;
 using ZedGraph;
 using BarionControls;
-using DPP2WaveCatcher;
 
 namespace welroNor
 {
@@ -34,10 +27,6 @@ namespace welroNor
 
         #region Spectrum Save Modes Descriptions
 
-        /// <summary>
-        /// Shared by all instances and starts empty.
-        /// </summary>
-        static SpectrumSaveModeDescription[] _spectrumSaveModesDescriptions = null;
 
         #endregion
     }

@@ -18,18 +18,7 @@ using WeifenLuo.WinFormsUI.Docking;
 
 using ZedGraph;
 
-using welroNor.Commands;
-using welroNor.Commands.Application;
-using welroNor.Connections;
-using welroNor.MultiDialogs;
-using welroNor.PeakFitting;
-using welroNor.PeakFitting.FittingFunctions;
-using welroNor.Settings;
-using welroNor.Settings.SpectrumSettings;
-using welroNor.TimerTasks;
 using welroNor.Util;
-using welroNor.Util.SpectrumTools;
-using welroNor.Util.SpectrumTools.Calibration;
 
 
 namespace welroNor
@@ -346,7 +335,7 @@ namespace welroNor
 			tsbReconnectLast.Enabled = enabled;
 		}
 
-		public void SaveConnections(Connections.Connections connections)
+		public void SaveConnections(Connections connections)
 		{
 			XmlDocument xmlDoc = new XmlDocument();
 			XmlNode header = xmlDoc.CreateXmlDeclaration("1.0", null, null);
@@ -366,7 +355,7 @@ namespace welroNor
 				CAENDPP_ConnectionParams_t connP = board.connectionParams;
 				// One instance type is taken from the shared device connection and recorded for
 				// every board.
-				Connections.InstanceType instType = (ConnectDevice.Instance.IsRemoteInstance) ? Connections.InstanceType.remote : Connections.InstanceType.local;
+				Connections.InstanceType instType = (ConnectDevice.Instance.IsRemoteInstance) ? Connections.InstanceType.Remote : Connections.InstanceType.Local;
 				cps.Add(new Connections.ConnectionParameters(connP, instType));
 				List<Connections.Channel> chns = new List<Connections.Channel>();
 				for (int c = 0; c < board.channels.Count; c++)
@@ -379,17 +368,17 @@ namespace welroNor
 				}
 				brds.Add(new Connections.Board(board.boardInfo.modelName, Convert.ToInt32(board.boardInfo.serialNumber), chns));
 			}
-			Connections.Connections connections = new Connections.Connections(cps, brds);
+			Connections connections = new Connections(cps, brds);
 			SaveConnections(connections);
 		}
 
-		public Connections.Connections LoadConnections()
+		public Connections LoadConnections()
 		{
 			XmlDocument xmlDoc = new XmlDocument();
 			xmlDoc.Load(ConnectionsFilePath);
 			// This throws if the file is missing or unparsable. The first Connections element
 			// anywhere in the document is used.
-			return Connections.Connections.FromXmlNode(xmlDoc.SelectSingleNode("//Connections"));
+			return Connections.FromXmlNode(xmlDoc.SelectSingleNode("//Connections"));
 		}
 
 		public static System.Diagnostics.FileVersionInfo FileVersionInfo

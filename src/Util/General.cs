@@ -1296,7 +1296,7 @@ namespace welroNor.Util
                     return "Not yet implemented.";
                 case CAENDPP_RetCode_t.CAENDPP_RetCode_NumBins:
                     return "Invalid number of bins.";
-                case CAENDPP_RetCode_t.CAENDPP_RetCode_Ok:
+                case CAENDPP_RetCode_t.CAENDPP_RetCode_OK:
                     return "Success.";
                 case CAENDPP_RetCode_t.CAENDPP_RetCode_OpenDigitizer:
                     return "Open Digitizer failure.";
