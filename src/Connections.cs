@@ -67,6 +67,26 @@ namespace welroNor
 
 				return new ConnectionParameters(connectionParameters, instanceType);
 			}
+
+			public XmlNode ToXmlNode(XmlDocument doc)
+			{
+				XmlNode node = doc.CreateElement("Parameters");
+				string[,] values = {
+					{ "LinkType", connectionParameters.LinkType.ToString() },
+					{ "LinkNumber", connectionParameters.LinkNum.ToString() },
+					{ "ConetNode", connectionParameters.ConetNode.ToString() },
+					{ "VMEBaseAddress", connectionParameters.VMEBaseAddress.ToString() },
+					{ "IPAddress", connectionParameters.ETHAddress == null ? "" : General.ByteArrayToString(connectionParameters.ETHAddress) },
+					{ "InstanceType", instanceType.ToString() } };
+
+				for (int i = 0; i < values.GetLength(0); i++)
+				{
+					XmlNode child = doc.CreateElement(values[i, 0]);
+					child.InnerText = values[i, 1];
+					node.AppendChild(child);
+				}
+				return node;
+			}
 		}
 
 		public enum InstanceType
@@ -203,8 +223,6 @@ namespace welroNor
 
 			foreach (ConnectionParameters conn in connectionParameters)
 			{
-				// ConnectionParameters defines no ToXmlNode in the code here, so saving depends on
-				// it being defined for that type.
 				connsListNode.AppendChild(conn.ToXmlNode(doc));
 			}
 

@@ -725,6 +725,102 @@ namespace welroNor
         }
 
         /// <summary>
+        /// Writes the spectrum as the N42 document ReadSpectrumFromN42File reads back: name, rebin
+        /// factor, times, unrebinned counts, calibration, ROIs, background settings, rates and, for
+        /// an online spectrum, its channel configuration (read by General.LoadCCS). The user's save
+        /// reports errors in a box; the automatic save throws them to its caller.
+        /// </summary>
+        public void SaveSpectrumToN42File(string fileName, Spectrum spect, bool userSave)
+        {
+            try
+            {
+                XmlDocument doc = new XmlDocument();
+                doc.AppendChild(doc.CreateXmlDeclaration("1.0", "UTF-8", null));
+                XmlElement root = doc.CreateElement("RadInstrumentData");
+                doc.AppendChild(root);
+                Func<XmlNode, string, string, XmlElement> add = (parent, name, text) =>
+                {
+                    XmlElement el = doc.CreateElement(name);
+                    if (text != null) el.InnerText = text;
+                    parent.AppendChild(el);
+                    return el;
+                };
+                EditPropertyFields props = spect.EditProperties ?? new EditPropertyFields(General.GetPow2(spect.spectrumList.Count));
+
+                add(root, "SpectrumName", spect.spectrumName);
+                add(root, "RebinFactor", spect.rebin.rebinFactor.ToString());
+                add(add(root, "RadInstrumentInformation", null), "RadInstrumentClassCode", EditPropertyFields.N42PropertyFieldName(N42PropertyFields.InstrumentType, props.instrumentType));
+                XmlElement detector = add(root, "RadDetectorInformation", null);
+                add(detector, "RadDetectorCategoryCode", EditPropertyFields.N42PropertyFieldName(N42PropertyFields.RadiationType, props.radiationType));
+                add(detector, "RadDetectorKindCode", EditPropertyFields.N42PropertyFieldName(N42PropertyFields.DetectorType, props.detectorType));
+
+                EnergyCalibration cal = spect.energyCalibration;
+                if (cal.equationABCValues.Count > 0 || cal.energies.Count > 0)
+                {
+                    XmlElement calib = add(root, "EnergyCalibration", null);
+                    List<string> abc = new List<string>();
+                    for (int i = 0; i < 3; i++)
+                        abc.Add((i < cal.equationABCValues.Count ? cal.equationABCValues[i] : 0).ToString("R"));
+                    add(calib, "CoefficientValues", string.Join(" ", abc));
+                    List<string> channels = new List<string>();
+                    List<string> energies = new List<string>();
+                    foreach (PointPair pp in cal.energies)
+                    {
+                        channels.Add(pp.X.ToString("R"));
+                        energies.Add(pp.Y.ToString("R"));
+                    }
+                    XmlElement points = add(calib, "CalibrationPoints", null);
+                    add(points, "ChannelsList", string.Join(" ", channels));
+                    add(points, "EnergiesList", string.Join(" ", energies));
+                }
+
+                XmlElement meas = add(root, "RadMeasurement", null);
+                add(meas, "MeasurementClassCode", EditPropertyFields.N42PropertyFieldName(N42PropertyFields.MeasureType, props.measureType));
+                add(meas, "StartDateTime", General.getDateTimeN42Format(spect.startDateTime));
+                add(meas, "RealTimeDuration", XmlConvert.ToString(TimeSpan.FromSeconds(spect.realTime)));
+                XmlElement spectrumNode = add(meas, "Spectrum", null);
+                add(spectrumNode, "LiveTimeDuration", XmlConvert.ToString(TimeSpan.FromSeconds(spect.realTime - spect.deadTime)));
+                List<string> counts = new List<string>();
+                foreach (PointPair pp in spect.spectrumList)
+                    counts.Add(((int)pp.Y).ToString());
+                add(spectrumNode, "ChannelData", string.Join(" ", counts)).SetAttribute("compressionCode", N42CompressionCodes.None.ToString());
+
+                if (spect.ROI.Count > 0)
+                {
+                    XmlElement regions = add(root, "RegionOfInterest", null);
+                    foreach (ROI r in spect.ROI)
+                    {
+                        XmlElement roi = add(regions, "ROI", null);
+                        add(roi, "Start", r.startBin.ToString());
+                        add(roi, "End", r.endBin.ToString());
+                    }
+                }
+
+                XmlElement bkg = add(root, "ConfigureBackground", null);
+                add(bkg, "LLD", spect.LLD.ToString());
+                add(bkg, "ULD", spect.ULD.ToString());
+                add(bkg, "NITERS", spect.niters.ToString());
+
+                XmlElement derived = add(root, "DerivedDataExtension", null);
+                add(derived, "PulseDeadTime", spect.PulseDeadTime.ToString("R"));
+                add(derived, "RealRate", spect.RealRate.ToString("R"));
+
+                if (spect.channel != null)
+                {
+                    General.FillConfigurationNode(add(root, "config", null), spect.channel.dppParameters, doc);
+                }
+
+                doc.Save(fileName);
+            }
+            catch (Exception exc)
+            {
+                if (!userSave)
+                    throw;
+                MessageBox.Show(exc.Message, "Save Spectrum", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+        }
+
+        /// <summary>
         /// Returns null when the file does not exist. A missing name falls back to the file path.
         /// </summary>
         public Spectrum ReadSpectrumFromASCIIFile(string fileName) //Spectrum object, new ReadSpectrum function
@@ -2178,12 +2274,12 @@ namespace welroNor
 
         public void LabelTextToChannel()
         {
-            m_parent.LabelTextToChannel("Channel");
+            m_parent.LabelChannel("Channel");
         }
 
         public void LabelTextToEnergy()
         {
-            m_parent.LabelTextToEnergy("Energy (" + Mc2Settings.units + ")");
+            m_parent.LabelChannel("Energy (" + Mc2Settings.units + ")");
         }
         #endregion
 
@@ -2215,6 +2311,34 @@ namespace welroNor
                 RefreshZedGraph();
             }   
         }
+        /// <summary>
+        /// Moves the pointer line to a bin of the active spectrum (clamped to its range) and feeds
+        /// the cursor window with the bin, or its energy when calibrated, and the counts there.
+        /// </summary>
+        public void SetPointerAtBin(int bin)
+        {
+            Spectrum spect = Mc2Settings.ActiveSpectrum;
+            PointPairList list = null;
+            if (spect != null)
+                list = spect.rebin.isRebinned ? spect.rebin.spectrumRebin : spect.spectrumList;
+            if (list != null && list.Count > 0)
+                bin = Math.Min(bin, list.Count - 1);
+            bin = Math.Max(bin, 0);
+
+            pointerPositionBin = bin;
+            pointer[0].X = bin;
+            pointer[1].X = bin;
+
+            if (list != null && list.Count > 0)
+            {
+                double[] edges = Mc2Settings.enableDisableCalibration ? spect.BinEdgesCalibrated : null;
+                m_parent.XPosition(edges != null ? edges[bin].ToString("N2") : bin.ToString());
+                m_parent.YPosition(list[bin].Y.ToString());
+                ShowPeakAndCountDetails();
+            }
+            SetPointer();
+        }
+
         //ZedGraph key handling
         private void zg_PreviewKeyDown(object sender, PreviewKeyDownEventArgs e)
         {

@@ -531,6 +531,26 @@ namespace welroNor
 			return m_BinEdgesCalibrated[bin];
 		}
 
+		/// <summary>
+		/// The recompute before display, in the order the data flows: fresh counts from the library
+		/// for an online spectrum, the rebinned copy, the background, each ROI's figures, and for the
+		/// active spectrum its properties, ROI details and ROI editor.
+		/// </summary>
+		public void Process() {
+			if (channel != null && ConnectDevice.Instance != null) {
+				ConnectDevice.Instance.UpdateSpectrumFromLibrary(this);
+			}
+			welroNorMain.MainF.RebinSpectrum(this);
+			GetBackGround(rebin.isRebinned);
+			foreach (ROI r in ROI) {
+				r.CalculateRegion();
+			}
+			if (this == Mc2Settings.ActiveSpectrum) {
+				welroNorMain.MainF.ShowSpectrumproperties();
+				welroNorMain.MainF.RefreshROIEditor();
+			}
+		}
+
 		public void SortROIList() {
 			ROI.Sort(new ROIComparer());
 		}

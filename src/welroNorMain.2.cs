@@ -68,16 +68,16 @@ namespace welroNor
           Color bgCol = Color.FromName(bgColor);
 
 
-          ((DockPanelGradient)this.dockPanel1.Skin.DockPaneStripSkin.ToolWindowGradient.ActiveCaptionGradient).StartColor = ActivePTStart;
-          ((DockPanelGradient)this.dockPanel1.Skin.DockPaneStripSkin.ToolWindowGradient.ActiveCaptionGradient).EndColor = ActivePTEnd;
-          this.dockPanel1.Skin.DockPaneStripSkin.ToolWindowGradient.ActiveCaptionGradient.TextColor = ActivePFont;
+          ((DockPanelGradient)this.dockPanel1.Theme.Skin.DockPaneStripSkin.ToolWindowGradient.ActiveCaptionGradient).StartColor = ActivePTStart;
+          ((DockPanelGradient)this.dockPanel1.Theme.Skin.DockPaneStripSkin.ToolWindowGradient.ActiveCaptionGradient).EndColor = ActivePTEnd;
+          this.dockPanel1.Theme.Skin.DockPaneStripSkin.ToolWindowGradient.ActiveCaptionGradient.TextColor = ActivePFont;
 
-          ((DockPanelGradient)this.dockPanel1.Skin.DockPaneStripSkin.ToolWindowGradient.InactiveCaptionGradient).StartColor = InactivePTStart;
-          ((DockPanelGradient)this.dockPanel1.Skin.DockPaneStripSkin.ToolWindowGradient.InactiveCaptionGradient).EndColor = InactivePTEnd;
-          this.dockPanel1.Skin.DockPaneStripSkin.ToolWindowGradient.InactiveCaptionGradient.TextColor = InactivePFont;
+          ((DockPanelGradient)this.dockPanel1.Theme.Skin.DockPaneStripSkin.ToolWindowGradient.InactiveCaptionGradient).StartColor = InactivePTStart;
+          ((DockPanelGradient)this.dockPanel1.Theme.Skin.DockPaneStripSkin.ToolWindowGradient.InactiveCaptionGradient).EndColor = InactivePTEnd;
+          this.dockPanel1.Theme.Skin.DockPaneStripSkin.ToolWindowGradient.InactiveCaptionGradient.TextColor = InactivePFont;
 
-          ((DockPanelGradient)this.dockPanel1.Skin.DockPaneStripSkin.ToolWindowGradient.InactiveCaptionGradient).EndColor = InactivePTEnd;
-          this.dockPanel1.Skin.DockPaneStripSkin.ToolWindowGradient.InactiveCaptionGradient.TextColor = InactivePFont;
+          ((DockPanelGradient)this.dockPanel1.Theme.Skin.DockPaneStripSkin.ToolWindowGradient.InactiveCaptionGradient).EndColor = InactivePTEnd;
+          this.dockPanel1.Theme.Skin.DockPaneStripSkin.ToolWindowGradient.InactiveCaptionGradient.TextColor = InactivePFont;
           
           this.dockPanel1.BackColor = bgCol;
 
