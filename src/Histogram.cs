@@ -1210,8 +1210,8 @@ namespace welroNor
 
         public void SetActiveSpectrumIndex()
         {
-            // The last spectrum in the list becomes active. An empty list throws.
-            Mc2Settings.ActiveSpectrum = spectrumObjects[spectrumObjects.Count - 1];
+            // The last spectrum in the list becomes active; with none left there is no active spectrum.
+            Mc2Settings.ActiveSpectrum = spectrumObjects.Count > 0 ? spectrumObjects[spectrumObjects.Count - 1] : null;
         }
 
         /// <summary>
@@ -2670,7 +2670,7 @@ namespace welroNor
             if (Mc2Settings.enableDisableCalibration && (newActive.energyCalibration.energies.Count <= 0))
             {
                 MessageBox.Show("The selected spectrum does not have a calibration curve. Calibration will be disabled.", "Status");
-                ((ToolStripButton)((ToolStrip)MdiParent.Controls["toolStripTop"]).Items["tsbEnableDisableCalibration"]).PerformClick();
+                ((ToolStripButton)((ToolStrip)m_parent.Controls["toolStripTop"]).Items["tsbEnableDisableCalibration"]).PerformClick();
 
             }
 

@@ -193,7 +193,7 @@ namespace welroNor
             // The theme must be set before any pane or content exists.
             dockPanel1.Theme = new DockPanelThemes.PlainTheme();
             dockPanel1.Dock = DockStyle.Fill;
-            dockPanel1.DocumentStyle = DocumentStyle.DockingMdi;
+            dockPanel1.DocumentStyle = DocumentStyle.DockingWindow;
             dockPanel1.Name = "dockPanel1";
             dockPanel1.ActiveDocumentChanged += dockPanel1_ActiveDocumentChanged;
 

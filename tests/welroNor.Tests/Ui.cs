@@ -1,0 +1,147 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using System.Threading;
+using System.Windows.Forms;
+using welroNor;
+using welroNor.Util;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace welroNor.Tests
+{
+    /// <summary>
+    /// The program's main window, started once on its own UI thread as Program.Main starts it,
+    /// with a throw-away user folder. Tests run their steps on that thread and answer the modal
+    /// dialogs the program opens.
+    /// </summary>
+    public sealed class Ui
+    {
+        private static readonly object sync = new object();
+        private static Ui instance;
+
+        // Built on first use, not in a type initializer: the UI thread calls into this class
+        // while the constructor waits for it.
+        public static Ui Instance
+        {
+            get { lock (sync) { return instance ?? (instance = new Ui()); } }
+        }
+        public welroNorMain Main { get; private set; }
+        public readonly string Home;
+
+        private Ui()
+        {
+            Home = Path.Combine(Path.GetTempPath(), "welroNor.Tests." + Guid.NewGuid().ToString("N")) + "/";
+            Directory.CreateDirectory(Home);
+            Environment.SetEnvironmentVariable("USERPROFILE", Home);
+            // A started program's base directory ends with a separator and the program appends file
+            // names to it; Mono's test host leaves the separator out, so it is put back.
+            string baseDir = AppDomain.CurrentDomain.BaseDirectory;
+            if (!baseDir.EndsWith("/"))
+            {
+                PropertyInfo setup = typeof(AppDomain).GetProperty("SetupInformationNoCopy", BindingFlags.Instance | BindingFlags.NonPublic);
+                ((AppDomainSetup)setup.GetValue(AppDomain.CurrentDomain)).ApplicationBase = baseDir + "/";
+            }
+            Directory.SetCurrentDirectory(AppDomain.CurrentDomain.BaseDirectory);
+            ManualResetEvent ready = new ManualResetEvent(false);
+            Thread thread = new Thread(() =>
+            {
+                Main = new welroNorMain();
+                Main.Shown += (s, e) => ready.Set();
+                Application.Run(Main);
+            });
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.IsBackground = true;
+            thread.Start();
+            Assert.True(ready.WaitOne(TimeSpan.FromSeconds(120)), "the main window did not open");
+        }
+
+        public T Run<T>(Func<T> f) { return (T)Main.Invoke(f); }
+        public void Run(Action a) { Main.Invoke(a); }
+
+        /// <summary>
+        /// Starts an action that opens a modal dialog, lets <paramref name="handle"/> work on the
+        /// dialog, and waits for the action to end. Returns the texts the dialog showed.
+        /// </summary>
+        public string WithDialog(Action action, Action<Form> handle)
+        {
+            IAsyncResult pending = Main.BeginInvoke(action);
+            Form dialog = null;
+            for (int i = 0; i < 600 && dialog == null && !pending.IsCompleted; i++)
+            {
+                Thread.Sleep(50);
+                dialog = Run(() => Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible));
+            }
+            Assert.True(dialog != null, "no dialog was opened");
+            string texts = Run(() => Texts(dialog));
+            Run(() => handle(dialog));
+            Assert.True(pending.AsyncWaitHandle.WaitOne(TimeSpan.FromSeconds(60)), "the dialog did not close");
+            Main.EndInvoke(pending);
+            return texts;
+        }
+
+        /// <summary>Answers the modal dialog an action opens with the given result.</summary>
+        public string Answer(Action action, DialogResult result = DialogResult.OK)
+        {
+            return WithDialog(action, dialog => { dialog.DialogResult = result; dialog.Close(); });
+        }
+
+        private static string Texts(Control control)
+        {
+            StringBuilder sb = new StringBuilder(control.Text);
+            foreach (FieldInfo fi in control.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public))
+                if (fi.FieldType == typeof(string))
+                    sb.Append('|').Append(fi.GetValue(control));
+            foreach (Control child in control.Controls)
+                sb.Append('|').Append(Texts(child));
+            return sb.ToString();
+        }
+
+        public static T Field<T>(object owner, string name)
+        {
+            Type type = owner as Type ?? owner.GetType();
+            FieldInfo fi = null;
+            for (Type t = type; fi == null && t != null; t = t.BaseType)
+                fi = t.GetField(name, BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public);
+            return (T)fi.GetValue(owner is Type ? null : owner);
+        }
+
+        public static object Call(object owner, string name, params object[] args)
+        {
+            MethodInfo mi = owner.GetType().GetMethods(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)
+                .First(m => m.Name == name && m.GetParameters().Length == args.Length);
+            return mi.Invoke(owner, args);
+        }
+
+        public static void Click(object form, string button)
+        {
+            Field<Button>(form, button).PerformClick();
+        }
+
+        /// <summary>Removes every spectrum and ROI so a test starts from the empty window.</summary>
+        public void Clear()
+        {
+            Run(() =>
+            {
+                for (int i = Histogram.spectrumObjects.Count - 1; i >= 0; i--)
+                    welroNorMain.MainF.RemoveSpectrum(i, false);
+            });
+        }
+
+        /// <summary>Adds a spectrum file through the Add Spectrum dialog, as a user does.</summary>
+        public void Open(string path)
+        {
+            WithDialog(() => Main.AddSpectrum(), dialog =>
+            {
+                Field<RadioButton>(dialog, "rdoOfflineSpectrum").Checked = true;
+                Field<TextBox>(dialog, "txtPath").Text = path;
+                Click(dialog, "btnDone");
+            });
+        }
+
+        public Spectrum Active { get { return Run(() => Mc2Settings.ActiveSpectrum); } }
+    }
+}
