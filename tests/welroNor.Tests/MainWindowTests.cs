@@ -22,9 +22,10 @@ namespace welroNor.Tests
             Assert.Equal(2.75, s.deadTime, 3);
             DataGridView list = ui.Run(() => (DataGridView)Ui.Field<CustomSelectionDataGridView>(Ui.Field<SpectraList>(ui.Main, "SpecListF"), "dgvSpectraList"));
             Assert.Equal(1, ui.Run(() => list.Rows.Count));
-            // The active spectrum is drawn as a curve holding its counts.
-            double peak = ui.Run(() => Ui.Field<ZedGraph.GraphPane>(typeof(Histogram), "gpane").CurveList
-                .Where(c => c.Points.Count >= 1024).Max(c => Enumerable.Range(0, c.Points.Count).Max(i => c.Points[i].Y)));
+            // The spectrum is drawn over the whole range; its line peak lies in the curve of its ROI.
+            var curves = ui.Run(() => Ui.Field<ZedGraph.GraphPane>(typeof(Histogram), "gpane").CurveList.ToList());
+            Assert.Contains(curves, c => c.Points.Count == 1025);
+            double peak = curves.Where(c => c.Points.Count > 2).Max(c => Enumerable.Range(0, c.Points.Count).Max(i => c.Points[i].Y));
             Assert.Equal(1020, peak);
         }
     }
