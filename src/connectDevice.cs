@@ -798,7 +798,7 @@ namespace welroNor
             try
             {
                 // The acquisition mode is passed separately from the parameter block.
-                retV = CAENDPP_SetBoardConfiguration (mHandle, dppLibBid, acqMode, p);
+                retV = CAENDPP_SetBoardConfiguration (mHandle, dppLibBid, acqMode, ref p);
 
                 if (retV != (int)CAENDPP_RetCode_t.CAENDPP_RetCode_OK)
                 {
@@ -2469,8 +2469,10 @@ namespace welroNor
         [DllImport (DPPLibraryDLL, EntryPoint = "CAENDPP_GetDPPInfo", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl)]
         public static extern Int32 CAENDPP_GetDPPInfo (Int32 handle, Int32 boardId, ref CAENDPP_Info_t info);
 
+        // Passed by reference: Mono on arm64 aborts when it marshals this 16 KB struct by value. A struct
+        // this large travels as a pointer to a copy on x64 and arm64 anyway.
         [DllImport (DPPLibraryDLL, EntryPoint = "CAENDPP_SetBoardConfiguration", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl)]
-        public static extern Int32 CAENDPP_SetBoardConfiguration (Int32 handle, Int32 boardId, CAENDPP_AcqMode_t acqMode, CAENDPP_DgtzParams_t dgtz_params);
+        public static extern Int32 CAENDPP_SetBoardConfiguration (Int32 handle, Int32 boardId, CAENDPP_AcqMode_t acqMode, [In] ref CAENDPP_DgtzParams_t dgtz_params);
 
         [DllImport (DPPLibraryDLL, EntryPoint = "CAENDPP_GetBoardConfiguration", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl)]
         public static extern Int32 CAENDPP_GetBoardConfiguration (Int32 handle, Int32 boardId, ref CAENDPP_AcqMode_t acqMode, ref CAENDPP_DgtzParams_t dgtz_params);

@@ -310,12 +310,12 @@ int CAENDPP_GetDPPInfo(int32_t handle, int32_t boardId, Info *info)
 
 int CAENDPP_CheckBoardCommunication(int32_t handle, int32_t boardId) { int ret; board_at(handle, boardId, &ret); return ret; }
 
-int CAENDPP_SetBoardConfiguration(int32_t handle, int32_t boardId, int32_t acqMode, DgtzParams params)
+int CAENDPP_SetBoardConfiguration(int32_t handle, int32_t boardId, int32_t acqMode, const DgtzParams *params)
 {
     int ret; Board *b = board_at(handle, boardId, &ret);
     if (!b) return ret;
     b->acqMode = acqMode;
-    b->params = params;
+    b->params = *params;
     return RET_OK;
 }
 

@@ -59,25 +59,45 @@ namespace welroNor.Tests
             Assert.True(ready.WaitOne(TimeSpan.FromSeconds(120)), "the main window did not open");
         }
 
-        public T Run<T>(Func<T> f) { return (T)Main.Invoke(f); }
-        public void Run(Action a) { Main.Invoke(a); }
+        public T Run<T>(Func<T> f)
+        {
+            IAsyncResult pending = Main.BeginInvoke(f);
+            if (!pending.AsyncWaitHandle.WaitOne(TimeSpan.FromSeconds(60)))
+            {
+                // A dialog nobody expected holds the UI thread: close it and report what it said.
+                string texts = (string)Main.Invoke(new Func<string>(() =>
+                {
+                    Form dialog = Application.OpenForms.Cast<Form>().LastOrDefault(fm => fm.Modal && fm.Visible);
+                    if (dialog == null) return "";
+                    string t = Texts(dialog);
+                    dialog.Close();
+                    return t;
+                }));
+                throw new TimeoutException("the UI did not answer; open dialog: " + texts);
+            }
+            return (T)Main.EndInvoke(pending);
+        }
+
+        public void Run(Action a) { Run<object>(() => { a(); return null; }); }
 
         /// <summary>
-        /// Starts an action that opens a modal dialog, lets <paramref name="handle"/> work on the
-        /// dialog, and waits for the action to end. Returns the texts the dialog showed.
+        /// Starts an action that opens a modal dialog, hands the dialog to <paramref name="handle"/>
+        /// (on the test thread, so it can answer nested dialogs too) and waits for the action to end.
+        /// Returns the texts the dialog showed.
         /// </summary>
         public string WithDialog(Action action, Action<Form> handle)
         {
+            Form[] before = Run(() => Application.OpenForms.Cast<Form>().ToArray());
             IAsyncResult pending = Main.BeginInvoke(action);
             Form dialog = null;
             for (int i = 0; i < 600 && dialog == null && !pending.IsCompleted; i++)
             {
                 Thread.Sleep(50);
-                dialog = Run(() => Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible));
+                dialog = Run(() => Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible && !before.Contains(f)));
             }
             Assert.True(dialog != null, "no dialog was opened");
             string texts = Run(() => Texts(dialog));
-            Run(() => handle(dialog));
+            handle(dialog);
             Assert.True(pending.AsyncWaitHandle.WaitOne(TimeSpan.FromSeconds(60)), "the dialog did not close");
             Main.EndInvoke(pending);
             return texts;
@@ -86,7 +106,7 @@ namespace welroNor.Tests
         /// <summary>Answers the modal dialog an action opens with the given result.</summary>
         public string Answer(Action action, DialogResult result = DialogResult.OK)
         {
-            return WithDialog(action, dialog => { dialog.DialogResult = result; dialog.Close(); });
+            return WithDialog(action, dialog => Run(() => { dialog.DialogResult = result; dialog.Close(); }));
         }
 
         private static string Texts(Control control)
@@ -116,6 +136,12 @@ namespace welroNor.Tests
             return mi.Invoke(owner, args);
         }
 
+        /// <summary>Clicks a main-window toolbar button or menu item.</summary>
+        public void Press(string item)
+        {
+            Run(() => Field<ToolStripItem>(Main, item).PerformClick());
+        }
+
         public static void Click(object form, string button)
         {
             Field<Button>(form, button).PerformClick();
@@ -134,11 +160,46 @@ namespace welroNor.Tests
         /// <summary>Adds a spectrum file through the Add Spectrum dialog, as a user does.</summary>
         public void Open(string path)
         {
-            WithDialog(() => Main.AddSpectrum(), dialog =>
+            WithDialog(() => Main.AddSpectrum(), dialog => Run(() =>
             {
                 Field<RadioButton>(dialog, "rdoOfflineSpectrum").Checked = true;
                 Field<TextBox>(dialog, "txtPath").Text = path;
                 Click(dialog, "btnDone");
+            }));
+        }
+
+        /// <summary>
+        /// Makes sure the simulated board is connected and its two channels are online spectra, as a
+        /// user does it: Add Spectrum, New Board Connection, family and USB link, Connect, Close,
+        /// both channels checked, Done. Acquisition is left stopped.
+        /// </summary>
+        public void Online()
+        {
+            if (Run(() => Histogram.spectrumObjects.Count(sp => sp.channel != null)) == 2)
+            {
+                Run(() => Call(Main, "tsbStopAll_Click", null, EventArgs.Empty));
+                return;
+            }
+            Clear();
+            WithDialog(() => Main.AddSpectrum(), add =>
+            {
+                Run(() => Field<RadioButton>(add, "rdoOnlineSpectrum").Checked = true);
+                WithDialog(() => Click(add, "btnNewBoardConnection"), connection => Run(() =>
+                {
+                    Field<ComboBox>(connection, "cmbDeviceFamily").SelectedIndex = 0;
+                    Field<ComboBox>(connection, "cmbType").SelectedIndex = 0;
+                    Field<Button>(connection, "btnConnect").PerformClick();
+                    Assert.Equal("Connected", Field<Label>(connection, "lblConnectionStatus").Text);
+                    connection.Close();
+                }));
+                Run(() =>
+                {
+                    DataGridView grid = Field<DataGridView>(add, "dgvOnlineSpectrum");
+                    int select = Field<DataGridViewColumn>(add, "SelectChannelColumn").Index;
+                    foreach (DataGridViewRow row in grid.Rows)
+                        row.Cells[select].Value = true;
+                    Click(add, "btnDone");
+                });
             });
         }
 
