@@ -214,8 +214,8 @@ namespace welroNor
             int factor = spect.rebin.rebinFactor;
             new ROI(spect, start * factor, end * factor);
             spect.SortROIList();
-            EndEdit();
             Reprocess();
+            EndEdit();
             return true;
         }
 

@@ -71,6 +71,9 @@ namespace welroNor
         private DataGridViewButtonColumn InfoColumn;
         private DataGridViewImageColumn AcqRunColumn;
         private ToolStripButton tsbConfigureAcquisition;
+        private ToolStripButton tsbStartAcquisition;
+        private ToolStripButton tsbArmAcquisition;
+        private ToolStripButton tsbStopAcquisition;
 
         #endregion Designer Fields
 
@@ -1624,6 +1627,13 @@ namespace welroNor
         /// checked. Each menu item's CheckStateChanged feeds StopCriteriaChanged, SelectionChanged
         /// feeds ActiveSpectrumChanged, and TextChanged feeds StopCriteriaValueChanged.
         /// </summary>
+        private static ToolStripButton CreateAcquisitionButton(string name, string text, Image image, EventHandler click)
+        {
+            ToolStripButton button = new ToolStripButton(text, image, click, name);
+            button.DisplayStyle = ToolStripItemDisplayStyle.Image;
+            return button;
+        }
+
         private void InitializeComponent()
         {
             DataGridViewCellStyle dataGridViewCellStyle1 = new DataGridViewCellStyle();
@@ -1631,6 +1641,9 @@ namespace welroNor
             this.tsbAddSpectrum = new ToolStripButton();
             this.tsbSaveSpectrum = new ToolStripButton();
             this.tsbConfigureAcquisition = new ToolStripButton();
+            this.tsbStartAcquisition = CreateAcquisitionButton("tsbStartAcquisition", "Start Acquisition", Resources.ASS_Start, this.StartAcquisitionClicked);
+            this.tsbArmAcquisition = CreateAcquisitionButton("tsbArmAcquisition", "Arm Acquisition", Resources.ASS_Arm, this.ArmAcquisitionClicked);
+            this.tsbStopAcquisition = CreateAcquisitionButton("tsbStopAcquisition", "Stop Acquisition", Resources.ASS_Stop, this.StopAcquisitionClicked);
             this.toolStripSeparator1 = new ToolStripSeparator();
             this.tsbStopCriteria = new ToolStripDropDownButton();
             this.manualToolStripMenuItem = new ToolStripMenuItem();
@@ -1665,6 +1678,9 @@ namespace welroNor
             this.tsbAddSpectrum,
             this.tsbSaveSpectrum,
             this.tsbConfigureAcquisition,
+            this.tsbStartAcquisition,
+            this.tsbArmAcquisition,
+            this.tsbStopAcquisition,
             this.toolStripSeparator1,
             this.tsbStopCriteria,
             this.txtStopCriteria,

@@ -846,7 +846,6 @@ namespace welroNor
       {
         rOIEditorToolStripMenuItem.Checked = true;
         ROIE = new ROIEditor(this);
-        ROIE.MdiParent = this;
         ROIE.Size = ROIE.PreferredSize;
         ROIE.Show(dockPanel1, DockState.DockBottomAutoHide);
         ROIE.DockState = DockState.DockBottom;

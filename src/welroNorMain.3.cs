@@ -397,7 +397,6 @@ namespace welroNor
 			if(!formOpenClose)
 			{
 				tsmi.Checked = true;
-				form.MdiParent = this;
 				formOpenClose = true;
          		form.Show(dockPanel1, primary);
          		if(primary != secondary)
