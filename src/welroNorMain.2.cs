@@ -539,6 +539,7 @@ namespace welroNor
         AddSpectrumsInList(newSpectrumList);
         if (AddSpecF != null)
           AddSpecF.Dispose();
+        AddSpecF = null;
       }
     }
 

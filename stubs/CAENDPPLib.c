@@ -215,7 +215,10 @@ static int add_board(void)
     memset(b, 0, sizeof(*b));
     b->used = 1;
     b->serial = 1000 + g_numBoards;
-    b->acqMode = 1;
+    b->acqMode = 1;                                  /* histogram mode, both channels enabled */
+    b->params.ChannelMask = (1 << BOARD_CHANNELS) - 1;
+    b->params.WFParams.recordLength = 5000;
+    b->params.WFParams.preTrigger = 500;
     for (int i = 0; i < BOARD_CHANNELS; i++) {
         b->ch[i].nbins = 1024;
         b->ch[i].rng = 0x9E3779B97F4A7C15ull ^ (uint64_t)(g_numBoards * BOARD_CHANNELS + i + 1);

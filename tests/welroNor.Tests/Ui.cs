@@ -62,7 +62,7 @@ namespace welroNor.Tests
         public T Run<T>(Func<T> f)
         {
             IAsyncResult pending = Main.BeginInvoke(f);
-            if (!pending.AsyncWaitHandle.WaitOne(TimeSpan.FromSeconds(60)))
+            if (!pending.AsyncWaitHandle.WaitOne(TimeSpan.FromSeconds(20)))
             {
                 // A dialog nobody expected holds the UI thread: close it and report what it said.
                 string texts = (string)Main.Invoke(new Func<string>(() =>
@@ -201,6 +201,22 @@ namespace welroNor.Tests
                     Click(add, "btnDone");
                 });
             });
+        }
+
+        /// <summary>Disconnects every board, deleting its spectra, through the program's disconnect prompt.</summary>
+        public void Offline()
+        {
+            int boards = Run(() => Mc2Settings.lcd.Count);
+            for (int i = 0; i < boards; i++)
+            {
+                int index = i;
+                if (Run(() => Mc2Settings.lcd[index] == null))
+                    continue;
+                if (Run(() => (bool)Call(Main, "CheckForOnlineCurves", index)))
+                    WithDialog(() => Main.DisconnectBoard(index), warning => Run(() => warning.Controls.OfType<Button>().Single(b => b.Text == "Delete").PerformClick()));
+                else
+                    Run(() => Main.DisconnectBoard(index));
+            }
         }
 
         public Spectrum Active { get { return Run(() => Mc2Settings.ActiveSpectrum); } }
