@@ -149,8 +149,10 @@ static void advance(Channel *c)
     double t = now_s(), dt = t - c->last;
     c->last = t;
     double limit = -1;
-    if (c->stopCrit == STOP_REAL) limit = c->stopValue - c->real_s;
-    else if (c->stopCrit == STOP_LIVE) limit = (c->stopValue - (c->real_s - c->dead_s)) / (1.0 - DEAD_FRACTION);
+    /* Time criteria are in nanoseconds. */
+    if (c->stopCrit == STOP_REAL) limit = c->stopValue * 1e-9 - c->real_s;
+    else if (c->stopCrit == STOP_LIVE) limit = (c->stopValue * 1e-9 - (c->real_s - c->dead_s)) / (1.0 - DEAD_FRACTION);
+    if (limit < 0 && c->stopCrit != STOP_MANUAL && c->stopCrit != STOP_COUNTS) limit = 0;
     if (limit >= 0 && dt >= limit) { dt = limit; c->state = ACQ_STOPPED; }
     c->real_s += dt;
     c->dead_s += dt * DEAD_FRACTION;

@@ -52,7 +52,11 @@ namespace welroNor.Tests
         public void ReconnectLastBringsBackTheSavedChannels()
         {
             ui.Online();
+            // As after a restart: the connections saved while the board was connected.
+            string saved = ui.Run(() => ui.Main.ConnectionsFilePath);
+            string connections = File.ReadAllText(saved);
             ui.Offline();
+            File.WriteAllText(saved, connections);
             Assert.Empty(ui.Run(() => Histogram.spectrumObjects.Where(s => s.channel != null).ToList()));
             ui.Run(() => Ui.Call(ui.Main, "tsbReconnectLast_Click", null, EventArgs.Empty));
             Assert.Equal(2, ui.Run(() => Histogram.spectrumObjects.Count(s => s.channel != null)));
@@ -150,7 +154,8 @@ namespace welroNor.Tests
         public void BoardInformationShowsTheConnectedBoard()
         {
             ui.Online();
-            string shown = ui.Answer(() => ui.Main.BoardInfo(ui.Active));
+            Spectrum s = ui.Active;
+            string shown = ui.Answer(() => ui.Main.BoardInfo(s));
             Assert.Contains("DT5780", shown);
             Assert.Contains("SIMULATED", shown);
         }

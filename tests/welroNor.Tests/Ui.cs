@@ -95,6 +95,8 @@ namespace welroNor.Tests
                 Thread.Sleep(50);
                 dialog = Run(() => Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible && !before.Contains(f)));
             }
+            if (dialog == null && pending.IsCompleted)
+                Main.EndInvoke(pending);
             Assert.True(dialog != null, "no dialog was opened");
             string texts = Run(() => Texts(dialog));
             handle(dialog);
@@ -115,6 +117,11 @@ namespace welroNor.Tests
             foreach (FieldInfo fi in control.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public))
                 if (fi.FieldType == typeof(string))
                     sb.Append('|').Append(fi.GetValue(control));
+            ListView list = control as ListView;
+            if (list != null)
+                foreach (ListViewItem item in list.Items)
+                    foreach (ListViewItem.ListViewSubItem sub in item.SubItems)
+                        sb.Append('|').Append(sub.Text);
             foreach (Control child in control.Controls)
                 sb.Append('|').Append(Texts(child));
             return sb.ToString();
