@@ -187,7 +187,7 @@ namespace welroNor.Tests
                 Run(() => Call(Main, "tsbStopAll_Click", null, EventArgs.Empty));
                 return;
             }
-            Clear();
+            Offline();
             WithDialog(() => Main.AddSpectrum(), add =>
             {
                 Run(() => Field<RadioButton>(add, "rdoOnlineSpectrum").Checked = true);
@@ -210,7 +210,10 @@ namespace welroNor.Tests
             });
         }
 
-        /// <summary>Disconnects every board, deleting its spectra, through the program's disconnect prompt.</summary>
+        /// <summary>
+        /// Disconnects every board, deleting its spectra, through the program's disconnect prompt,
+        /// then removes the offline spectra too.
+        /// </summary>
         public void Offline()
         {
             int boards = Run(() => Mc2Settings.lcd.Count);
@@ -224,6 +227,7 @@ namespace welroNor.Tests
                 else
                     Run(() => Main.DisconnectBoard(index));
             }
+            Clear();
         }
 
         public Spectrum Active { get { return Run(() => Mc2Settings.ActiveSpectrum); } }
