@@ -158,5 +158,32 @@ namespace welroNor.Tests
             Assert.Equal(1, ui.Run(() => Histogram.spectrumObjects.Count));
             Assert.DoesNotContain(first, ui.Run(() => Histogram.spectrumObjects.ToList()));
         }
+        [Fact]
+        public void GenericWritesReachTheBoardAndABadValueIsRefused()
+        {
+            ui.Online();
+            Board board = ui.Active.channel.board;
+            ui.Run(() => ui.Main.OpenAcquisitionSetup());
+            AcquisitionSetup setup = ui.Run(() => Ui.Field<AcquisitionSetup>(ui.Main, "AcqSetupF"));
+            Assert.Contains("Adding Generic Writes", ui.Answer(() =>
+            {
+                Ui.Field<CheckBox>(setup, "chkEnableGenericWrites").Checked = true;
+                Ui.Field<TextBox>(setup, "txtGWAddress").Text = "80G0";
+                Ui.Field<TextBox>(setup, "txtGWData").Text = "1";
+                Ui.Field<TextBox>(setup, "txtGWMask").Text = "FF";
+                Ui.Call(setup, "GWAddClicked", null, EventArgs.Empty);
+            }));
+            ui.Run(() =>
+            {
+                Ui.Field<TextBox>(setup, "txtGWAddress").Text = "8080";
+                Ui.Call(setup, "GWAddClicked", null, EventArgs.Empty);
+                Ui.Click(setup, "btnApply");
+                setup.Close();
+            });
+            ui.Run(() => ConnectDevice.Instance.GetConfig(board));
+            Assert.True(ui.Run(() => board.gwParameters.Enabled));
+            Assert.True(ui.Run(() => board.gwParameters.ContainsAddress(0x8080)));
+            Assert.False(ui.Run(() => board.gwParameters.ContainsAddress(0x80)));
+        }
     }
 }

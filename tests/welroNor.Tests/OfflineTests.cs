@@ -288,5 +288,24 @@ namespace welroNor.Tests
         {
             Assert.Contains("Version", ui.Answer(() => Ui.Call(ui.Main, "tsbAbout_Click", null, EventArgs.Empty)));
         }
+        [Fact]
+        public void TheBackgroundWindowSetsTheAdvancedRange()
+        {
+            Spectrum s = OpenMin();
+            ui.Run(() => Ui.Call(ui.Main, "advancedToolStripMenuItem_Click", null, EventArgs.Empty));
+            ui.Run(() => Ui.Call(ui.Main, "configureToolStripMenuItem_Click", null, EventArgs.Empty));
+            ConfigureBackGround form = ui.Run(() => ui.Main.ConfigBkgrndF);
+            ui.Run(() =>
+            {
+                Ui.Field<NumericUpDown>(form, "nudULD").Value = 800;
+                Ui.Field<NumericUpDown>(form, "nudLLD").Value = 200;
+                Ui.Field<NumericUpDown>(form, "nudniters").Value = 20;
+                Ui.Click(form, "btnOk");
+            });
+            Assert.Equal(new[] { 200m, 800m, 20m }, new[] { s.LLD, s.ULD, s.niters });
+            // Outside the range nothing is taken as background.
+            Assert.Equal(s.spectrumList[100].Y, s.BKGSpectrum[100]);
+            Assert.True(s.BKGSpectrum[512] < 100);
+        }
     }
 }
