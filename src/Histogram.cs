@@ -738,26 +738,22 @@ namespace welroNor
                 doc.AppendChild(doc.CreateXmlDeclaration("1.0", "UTF-8", null));
                 XmlElement root = doc.CreateElement("RadInstrumentData");
                 doc.AppendChild(root);
-                Func<XmlNode, string, string, XmlElement> add = (parent, name, text) =>
-                {
-                    XmlElement el = doc.CreateElement(name);
-                    if (text != null) el.InnerText = text;
-                    parent.AppendChild(el);
-                    return el;
-                };
+                // Group elements; the valued ones go through General.AddSubElement.
+                Func<XmlNode, string, XmlElement> group = (parent, name) => (XmlElement)parent.AppendChild(doc.CreateElement(name));
+                Action<XmlNode, string, string> add = (parent, name, text) => General.AddSubElement(doc, name, text, parent);
                 EditPropertyFields props = spect.EditProperties ?? new EditPropertyFields(General.GetPow2(spect.spectrumList.Count));
 
                 add(root, "SpectrumName", spect.spectrumName);
                 add(root, "RebinFactor", spect.rebin.rebinFactor.ToString());
-                add(add(root, "RadInstrumentInformation", null), "RadInstrumentClassCode", EditPropertyFields.N42PropertyFieldName(N42PropertyFields.InstrumentType, props.instrumentType));
-                XmlElement detector = add(root, "RadDetectorInformation", null);
+                add(group(root, "RadInstrumentInformation"), "RadInstrumentClassCode", EditPropertyFields.N42PropertyFieldName(N42PropertyFields.InstrumentType, props.instrumentType));
+                XmlElement detector = group(root, "RadDetectorInformation");
                 add(detector, "RadDetectorCategoryCode", EditPropertyFields.N42PropertyFieldName(N42PropertyFields.RadiationType, props.radiationType));
                 add(detector, "RadDetectorKindCode", EditPropertyFields.N42PropertyFieldName(N42PropertyFields.DetectorType, props.detectorType));
 
                 EnergyCalibration cal = spect.energyCalibration;
                 if (cal.equationABCValues.Count > 0 || cal.energies.Count > 0)
                 {
-                    XmlElement calib = add(root, "EnergyCalibration", null);
+                    XmlElement calib = group(root, "EnergyCalibration");
                     List<string> abc = new List<string>();
                     for (int i = 0; i < 3; i++)
                         abc.Add((i < cal.equationABCValues.Count ? cal.equationABCValues[i] : 0).ToString("R"));
@@ -769,45 +765,47 @@ namespace welroNor
                         channels.Add(pp.X.ToString("R"));
                         energies.Add(pp.Y.ToString("R"));
                     }
-                    XmlElement points = add(calib, "CalibrationPoints", null);
+                    XmlElement points = group(calib, "CalibrationPoints");
                     add(points, "ChannelsList", string.Join(" ", channels));
                     add(points, "EnergiesList", string.Join(" ", energies));
                 }
 
-                XmlElement meas = add(root, "RadMeasurement", null);
+                XmlElement meas = group(root, "RadMeasurement");
                 add(meas, "MeasurementClassCode", EditPropertyFields.N42PropertyFieldName(N42PropertyFields.MeasureType, props.measureType));
                 add(meas, "StartDateTime", General.getDateTimeN42Format(spect.startDateTime));
                 add(meas, "RealTimeDuration", XmlConvert.ToString(TimeSpan.FromSeconds(spect.realTime)));
-                XmlElement spectrumNode = add(meas, "Spectrum", null);
+                XmlElement spectrumNode = group(meas, "Spectrum");
                 add(spectrumNode, "LiveTimeDuration", XmlConvert.ToString(TimeSpan.FromSeconds(spect.realTime - spect.deadTime)));
                 List<string> counts = new List<string>();
                 foreach (PointPair pp in spect.spectrumList)
                     counts.Add(((int)pp.Y).ToString());
-                add(spectrumNode, "ChannelData", string.Join(" ", counts)).SetAttribute("compressionCode", N42CompressionCodes.None.ToString());
+                XmlElement channelData = group(spectrumNode, "ChannelData");
+                channelData.InnerText = string.Join(" ", counts);
+                channelData.SetAttribute("compressionCode", N42CompressionCodes.None.ToString());
 
                 if (spect.ROI.Count > 0)
                 {
-                    XmlElement regions = add(root, "RegionOfInterest", null);
+                    XmlElement regions = group(root, "RegionOfInterest");
                     foreach (ROI r in spect.ROI)
                     {
-                        XmlElement roi = add(regions, "ROI", null);
+                        XmlElement roi = group(regions, "ROI");
                         add(roi, "Start", r.startBin.ToString());
                         add(roi, "End", r.endBin.ToString());
                     }
                 }
 
-                XmlElement bkg = add(root, "ConfigureBackground", null);
+                XmlElement bkg = group(root, "ConfigureBackground");
                 add(bkg, "LLD", spect.LLD.ToString());
                 add(bkg, "ULD", spect.ULD.ToString());
                 add(bkg, "NITERS", spect.niters.ToString());
 
-                XmlElement derived = add(root, "DerivedDataExtension", null);
+                XmlElement derived = group(root, "DerivedDataExtension");
                 add(derived, "PulseDeadTime", spect.PulseDeadTime.ToString("R"));
                 add(derived, "RealRate", spect.RealRate.ToString("R"));
 
                 if (spect.channel != null)
                 {
-                    General.FillConfigurationNode(add(root, "config", null), spect.channel.dppParameters, doc);
+                    General.FillConfigurationNode(group(root, "config"), spect.channel.dppParameters, doc);
                 }
 
                 doc.Save(fileName);
