@@ -221,13 +221,8 @@ namespace welroNor
 
         private void Reprocess()
         {
-            Spectrum spect = ActiveSpectrum;
-            bool prevState = m_parent.GetZedGraphPreventRefresh();
-            m_parent.SetZedGraphPreventRefresh(true);
-            spect.Process();
+            m_parent.UpdateAndReprocessSpectrum(ActiveSpectrum);
             ReloadROIEditor();
-            m_parent.SetZedGraphPreventRefresh(prevState);
-            m_parent.RefreshZedGraph();
         }
 
         private void btnDone_Click(object sender, EventArgs e)
