@@ -479,12 +479,16 @@ namespace welroNor
 
         public void LoadChannelSettings(List<ComboboxItem> checkedChannel)
         {
-            string filename = GetCCSFileNameToLoad();
+            // A default-channel import takes each channel's file from its board, with no dialog.
+            bool defaults = Mc2Settings.importExportFormType == General.ImportExportFormType.ImportDefaultChannel;
+            string filename = defaults ? null : GetCCSFileNameToLoad();
             for (int i = 0; i < checkedChannel.Count; i++)
             {
                 Channel C = checkedChannel[i].Value as Channel;
                 int bid = C.board.DPPLibBid;
                 int ch = C.boardChNum;
+                if (defaults)
+                    filename = GetCCSFileNameToLoad(C.board);
                 // An empty file name means the dialog was cancelled, so nothing is loaded. The
                 // check runs inside the loop, so an empty selection list falls straight through to
                 // the refill.

@@ -396,7 +396,11 @@ namespace welroNor
                 string address = "0x" + gw.Address.ToString("X4");
                 string data = "0x" + gw.Data.ToString("X");
                 string mask = "0x" + gw.Mask.ToString("X");
-                this.dgvGenericWrites.Rows.Add(new object[] { address, data, mask });
+                // The row gets its values before it is added: Mono raises SelectionChanged
+                // (GWRowClicked) while adding, and Rows.Add(values) fills the cells only after that.
+                DataGridViewRow row = new DataGridViewRow();
+                row.CreateCells(this.dgvGenericWrites, address, data, mask);
+                this.dgvGenericWrites.Rows.Add(row);
             }
             // Selecting the last row, after a reload, makes it the current selection for Remove
             // and for copying back into the edit boxes.

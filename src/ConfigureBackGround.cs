@@ -102,7 +102,7 @@ namespace welroNor
         public void ConfigureSpectrumBackGround()
         {
             m_parent .ConfigureSpectrumBackGround( nudLLD .Value, nudULD .Value, nudniters .Value );
-            Mc2Settings .ActiveSpectrum .Process( );
+            m_parent .UpdateAndReprocessSpectrum( Mc2Settings .ActiveSpectrum );
         }
 
         private void btnApply_Click(object sender, EventArgs e)

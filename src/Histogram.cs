@@ -1153,6 +1153,10 @@ namespace welroNor
             gpane.YAxis.Scale.IsSkipFirstLabel = true;
             gpane.XAxis.Scale.IsSkipLastLabel = true;
             gpane.YAxis.Scale.IsSkipLastLabel = true;
+            // While the energy labels are set, a tick on the channel axis shows its channel's energy
+            // (ZedGraph draws TextLabels only on a Text axis, which would plot curves by point index).
+            gpane.XAxis.ScaleFormatEvent += (pane, axis, val, index) =>
+                axis.Scale.TextLabels != null && val >= 0 && val < axis.Scale.TextLabels.Length ? axis.Scale.TextLabels[(int)val] : null;
 
             // Create pointer in position zero
             PointPairList list = new PointPairList();
@@ -1374,7 +1378,7 @@ namespace welroNor
 
         public void CopyImage()
         {
-            zg.SaveAs();
+            zg.SaveAsBitmap();
         }
 
         #region StaticFunctions
@@ -1978,9 +1982,9 @@ namespace welroNor
             auxMaxYValues.Sort();
 
             //If autoscale is pressed or Y axis is smaller than the maximum spectrum height, Ymax = spectrumMax*1.1, else keep the height the same and reajust the scale
-            if ((m_parent.CheckAutoscale() == true) || (!acqState && (gpane.YAxis.Scale.Max > auxMaxYValues[auxMaxYValues.Count - 1])) || (acqState && (gpane.YAxis.Scale.Max > auxMaxYValues[auxMaxYValues.Count - 1])))
+            if ((m_parent.CheckAutoscale() == true) || (!acqState && (gpane.YAxis.Scale.Max < auxMaxYValues[auxMaxYValues.Count - 1])) || (acqState && (gpane.YAxis.Scale.Max < auxMaxYValues[auxMaxYValues.Count - 1])))
             {
-                // This applies when autoscale is on or the axis is taller than the tallest
+                // This applies when autoscale is on or the axis is lower than the tallest
                 // spectrum. The new top is 110% of the tallest count, e.g. 5000 becomes 5500.
                 SetYScaleHeight(GetMinYScaleForActiveYScale(), auxMaxYValues[auxMaxYValues.Count - 1] * 1.1);
                 
@@ -2341,6 +2345,8 @@ namespace welroNor
         private void zg_PreviewKeyDown(object sender, PreviewKeyDownEventArgs e)
         {
             #region keyDown
+            // The keys below are the graph's own, so an arrow does not move the focus away.
+            e.IsInputKey = true;
             if (e.KeyValue == 37) //Left arrow
             {
                 int bin = GetPointerPosition() - 1;
@@ -2687,9 +2693,8 @@ namespace welroNor
                 newPointerPos = (int)(newActive.nbins / 2.0);
             }
 
-            // The pointer is moved before the new spectrum becomes active.
-            SetPointerAtBin(newPointerPos);
             Mc2Settings.ActiveSpectrum = newActive;
+            SetPointerAtBin(newPointerPos);
             m_parent.Rebinningtext((newActive.rebin.isRebinned));
             MakeSpectrumActive();
         }
@@ -2887,6 +2892,7 @@ namespace welroNor
         private bool zg_MouseDownEvent(ZedGraphControl sender, MouseEventArgs e) //Mouse Click in a ZedGraph Control return true to avoid zedgraph F3 dialogue or zoom problems
         {
             Spectrum activeSpectrum = Mc2Settings.ActiveSpectrum;
+            sender.Focus();     // Mono does not focus a clicked ZedGraph control; its keys need the focus
 
             if (activeSpectrum == null) //No spectrum created
             {

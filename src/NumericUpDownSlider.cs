@@ -22,7 +22,6 @@ namespace welroNor
             trackBar.Orientation = Orientation.Vertical;
             trackBar.Dock = DockStyle.Fill;
             numericUpDown.Dock = DockStyle.Bottom;
-            numericUpDown.TextAlign = HorizontalAlignment.Right;
             lblUnits.Dock = DockStyle.Bottom;
             lblUnits.Height = 18;
             lblUnits.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;

@@ -61,13 +61,21 @@ namespace welroNor
                     values[6] = daq.TotEvtCount.ToString();
                     values[7] = (daq.DeadTimeNs / 1e9).ToString("N3") + " s";
                     values[8] = daq.GainStatus.ToString();
+                }
+                catch (Exception e)
+                {
+                    values[1] = e.Message;
+                }
+                // The library refuses the temperature while acquiring; that is the temperature row's own error.
+                try
+                {
                     double temp;
                     ConnectDevice.Instance.GetChannelTemperature(m_spectrum.channel, out temp);
                     values[9] = temp.ToString("N1") + " °C";
                 }
                 catch (Exception e)
                 {
-                    values[1] = e.Message;
+                    values[9] = e.Message;
                 }
             }
 

@@ -271,7 +271,7 @@ namespace welroNor
                     // now set the active spectrum to this setting, with the value in txtStopCriteria                    
                     if (actvSpect != null && !check && txtStopCriteria.Text != null && txtStopCriteria.Text != "")
                     {
-                        var setStopCriteriaError = m_parent.SetStopCriteria(actvSpect, sc, Convert.ToUInt64(txtStopCriteria.Text));
+                        var setStopCriteriaError = m_parent.SetStopCriteria(actvSpect, sc, Convert.ToUInt64(Convert.ToDouble(txtStopCriteria.Text)));
                         // A non-zero return is an error code that is only reported; the menu check
                         // still moves to the new item.
                         if (setStopCriteriaError != 0)
@@ -810,6 +810,8 @@ namespace welroNor
                 // from all the spectra, we cycle to be able to select the one we added
                 if (Histogram.spectrumObjects.Contains(spect) && spect == activeSpect)
                 {
+                    // Moving the current cell leaves this row the only selected one.
+                    dgvSpectraList.CurrentCell = row.Cells[SpectrumNameColumn.Index];
                     row.Selected = true;
                 }
             }
@@ -1228,7 +1230,7 @@ namespace welroNor
         {
             // Enter commits the value. updateStopCriteriaFields first rewrites the box from
             // StopValue, so typing 300 gives StopValue 300.0 and text "300". That text is then
-            // sent for the checked criterion. This path is not guarded by check.
+            // sent, rounded to whole units, for the checked criterion. This path is not guarded by check.
             if (e.KeyCode == Keys.Return)
             {
                 foreach (ToolStripMenuItem itm in tsbStopCriteria.DropDownItems)
@@ -1244,7 +1246,7 @@ namespace welroNor
                         if (txtStopCriteria.Text != null)
                         {
                             var setStopCriteriaError = m_parent.SetStopCriteria(actvSpect, GetStopCriteriaType(itm),
-                                                                                Convert.ToUInt64(txtStopCriteria.Text));
+                                                                                Convert.ToUInt64(Convert.ToDouble(txtStopCriteria.Text)));
                             if (setStopCriteriaError != 0)
                             {
                                 // endError while setting the stop criteria
@@ -1276,7 +1278,7 @@ namespace welroNor
                     if (txtStopCriteria.Text != null)
                     {
                         var setStopCriteriaError = m_parent.SetStopCriteria(actvSpect, GetStopCriteriaType(itm),
-                                                                            Convert.ToUInt64(txtStopCriteria.Text));
+                                                                            Convert.ToUInt64(Convert.ToDouble(txtStopCriteria.Text)));
                         if (setStopCriteriaError != 0)
                         {
                             // endError while setting the stop criteria
@@ -1323,10 +1325,11 @@ namespace welroNor
                 // test if this is a valid name
                 try
                 {
-                    // The name is accepted only when the cell's Value yields a string through
-                    // ToString. Otherwise an error is shown and the cell gets spect back. The new
-                    // name is that ToString result.
-                    dgvSpectraList.Rows[sl_SelIndex].Cells[SpectrumNameColumn.Index].Value.ToString();
+                    // The name is accepted only when the cell's Value yields a non-empty string
+                    // through ToString (an emptied cell is null on .NET and "" on Mono). Otherwise
+                    // an error is shown and the cell gets spect back. The new name is that string.
+                    if (dgvSpectraList.Rows[sl_SelIndex].Cells[SpectrumNameColumn.Index].Value.ToString().Length == 0)
+                        throw new FormatException();
                 }
                 catch (Exception)
                 {
@@ -1781,6 +1784,7 @@ namespace welroNor
             this.txtStopCriteria.Enabled = false;
             this.txtStopCriteria.Name = "txtStopCriteria";
             this.txtStopCriteria.Size = new Size(50, 25);
+            this.txtStopCriteria.Control.MinimumSize = new Size(50, 0);
             this.txtStopCriteria.Leave += new EventHandler(this.txtStopCriteria_Leave);
             this.txtStopCriteria.KeyDown += new KeyEventHandler(this.txtStopCriteria_KeyDown);
             this.txtStopCriteria.KeyPress += new KeyPressEventHandler(this.ValidateStopCriteriaInput);
@@ -1797,7 +1801,7 @@ namespace welroNor
             // 
             this.dgvSpectraList.AllowUserToAddRows = false;
             this.dgvSpectraList.AllowUserToDeleteRows = false;
-            this.dgvSpectraList.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
+            this.dgvSpectraList.Dock = DockStyle.Fill;
             this.dgvSpectraList.BackgroundColor = SystemColors.Window;
             this.dgvSpectraList.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.AutoSize;
             this.dgvSpectraList.Columns.AddRange(new DataGridViewColumn[] {
@@ -1816,7 +1820,10 @@ namespace welroNor
             this.dgvSpectraList.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
             this.dgvSpectraList.Size = new Size(287, 40);
             this.dgvSpectraList.TabIndex = 1;
-            this.dgvSpectraList.CellClick += new DataGridViewCellEventHandler(this.SpectListCellClick);
+            // Header clicks (row -1) come through ColumnHeaderMouseClick, which .NET and Mono both
+            // raise; Mono raises no CellClick for them.
+            this.dgvSpectraList.CellClick += (s, e) => { if (e.RowIndex >= 0) this.SpectListCellClick(s, e); };
+            this.dgvSpectraList.ColumnHeaderMouseClick += (s, e) => this.SpectListCellClick(s, new DataGridViewCellEventArgs(e.ColumnIndex, e.RowIndex));
             this.dgvSpectraList.CellEndEdit += new DataGridViewCellEventHandler(this.dgvSpectraList_CellEndEdit);
             this.dgvSpectraList.CellMouseEnter += new DataGridViewCellEventHandler(this.dgvSpectraList_CellMouseEnter);
             this.dgvSpectraList.CellMouseLeave += new DataGridViewCellEventHandler(this.dgvSpectraList_CellMouseLeave);

@@ -547,6 +547,7 @@ namespace welroNor
 			}
 			if (this == Mc2Settings.ActiveSpectrum) {
 				welroNorMain.MainF.ShowSpectrumproperties();
+				welroNorMain.MainF.ShowPeakAndCountDetails();
 				welroNorMain.MainF.RefreshROIEditor();
 			}
 		}

@@ -120,6 +120,9 @@ namespace welroNor
             windowsToolStripMenuItem = MenuItem("windowsToolStripMenuItem", "Windows");
             windowsToolStripMenuItem.DropDownItems.AddRange(new ToolStripItem[] { histogramToolStripMenuItem, propertiesToolStripMenuItem, spectrumListToolStripMenuItem,
                 cursorToolStripMenuItem, rOIEditorToolStripMenuItem, hVChannelsToolStripMenuItem, runInformationToolStripMenuItem });
+            // Marked as open: LoadElements clears the marks of the panels the layout does not restore.
+            foreach (ToolStripMenuItem item in windowsToolStripMenuItem.DropDownItems)
+                item.Checked = true;
 
             // Help menu
             aboutToolStripMenuItem = MenuItem("aboutToolStripMenuItem", "About...", tsbAbout_Click);

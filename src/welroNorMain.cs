@@ -642,7 +642,10 @@ namespace welroNor
 			// adjust min bin
 			int newMin = (int)(GetXMinBin() * X_multiplier);
 
-			// The rescaled view is clamped to the spectrum's bin range.
+			// adjust rebin factor
+			spect.rebin.rebinFactor = rebinFactor;
+
+			// The rescaled view is clamped to the spectrum's new bin range.
 			if (newMax > spect.nbins)
 			{
 				newMax = spect.nbins;
@@ -651,9 +654,6 @@ namespace welroNor
 			{
 				newMin = 0;
 			}
-
-			// adjust rebin factor
-			spect.rebin.rebinFactor = rebinFactor;
 
 			// adjust calibration energies
 			int numCalib = spect.energyCalibration.energies.Count;

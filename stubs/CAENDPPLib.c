@@ -8,7 +8,8 @@
  *     (1024 bins), 2 input ranges and 2 HV channels;
  *   - per channel: acquisition start/arm/stop, real time advancing while running, events drawn
  *     from a Gaussian line on a falling continuum with a fixed dead-time fraction, stop criteria,
- *     statistics, DAQ info, temperature and waveforms sized by the stored record length;
+ *     statistics, DAQ info, temperature and waveforms sized by the stored record length (in ns,
+ *     with 10 ns samples);
  *   - per board: the stored configuration, ADC calibration (refused while acquiring), and HV
  *     channels whose VMON ramps towards VSET while powered.
  * Structs mirror the C# declarations field by field (Analyzer.cs, connectDevice.cs), so sizes
@@ -30,6 +31,7 @@
 #define MAX_HISTO_BINS 32768
 #define BOARD_CHANNELS 2
 #define BOARD_HV_CHANNELS 2
+#define SAMPLE_NS 10 /* sample period; record length and pre-trigger are set in ns */
 
 enum {
     RET_OK = 0, RET_GenericError = -100, RET_InvalidHandle = -106, RET_BoardInitFail = -108,
@@ -296,7 +298,7 @@ int CAENDPP_GetDPPInfo(int32_t handle, int32_t boardId, Info *info)
     info->USBOption = 1;
     info->InputRangeNum = 2;
     info->InputRanges[0] = 0; info->InputRanges[1] = 1;
-    info->Tsample = 0.01;
+    info->Tsample = SAMPLE_NS;
     info->NumVirtualProbes1 = 2; info->SupportedVirtualProbes1[1] = 1;
     info->NumVirtualProbes2 = 1;
     info->NumDigitalProbes1 = 2; info->SupportedDigitalProbes1[1] = 1;
@@ -495,7 +497,7 @@ int CAENDPP_GetWaveform(int32_t handle, int32_t ch, int16_t autoTrg, int16_t *at
     int ret; Channel *c = channel_at(handle, ch, &ret);
     if (!c) return ret;
     Board *b = &g_boards[ch / BOARD_CHANNELS];
-    int len = b->params.WFParams.recordLength, pre = b->params.WFParams.preTrigger;
+    int len = b->params.WFParams.recordLength / SAMPLE_NS, pre = b->params.WFParams.preTrigger / SAMPLE_NS;
     if (len < 0) len = 0;
     if (pre < 0 || pre >= len) pre = len / 4;
     double amp = 200 + 2000 * uniform(&c->rng);
@@ -507,7 +509,7 @@ int CAENDPP_GetWaveform(int32_t handle, int32_t ch, int16_t autoTrg, int16_t *at
         dt2[i] = t >= 0 && t < len / 10.0;
     }
     *ns = (uint32_t)len;
-    *tsample = 10.0;
+    *tsample = SAMPLE_NS;
     return RET_OK;
 }
 

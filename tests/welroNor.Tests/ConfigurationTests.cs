@@ -97,7 +97,7 @@ namespace welroNor.Tests
         }
 
         [Fact]
-        public void AChannelFileSendsItsSettingsToTheBoard()
+        public void AChannelFileAndTheFamilyDefaultsReachTheBoard()
         {
             ui.Online();
             Channel ch = ui.Active.channel;
@@ -109,6 +109,20 @@ namespace welroNor.Tests
             Assert.Equal(0, ui.Run(() => ui.Main.LoadCCS(ccs, boardId, ch.boardChNum)));
             ui.Run(() => ConnectDevice.Instance.GetConfig(ch.board));
             Assert.Equal(777, ui.Run(() => ch.dppParameters.thr));
+
+            // Reset takes the checked channel back to its family's default file, with no file dialog.
+            ui.Run(() => ui.Main.OpenAcquisitionSetup());
+            setup = ui.Run(() => Ui.Field<AcquisitionSetup>(ui.Main, "AcqSetupF"));
+            ui.WithDialog(() => Ui.Call(setup, "btnResetChannels_Click", null, EventArgs.Empty), import =>
+                Assert.Contains("Successfully loaded", ui.Answer(() =>
+                {
+                    CheckedListBox channels = Ui.Field<CheckedListBox>(import, "clbChannelLoad");
+                    for (int i = 0; i < channels.Items.Count; i++)
+                        channels.SetItemChecked(i, ((ComboboxItem)channels.Items[i]).Value == ch);
+                    Ui.Click(import, "btnChannelLoad");
+                })));
+            ui.Run(() => { setup.Close(); ConnectDevice.Instance.GetConfig(ch.board); });
+            Assert.Equal(8192, ui.Run(() => ch.dppParameters.thr));
         }
 
         [Fact]
@@ -143,15 +157,8 @@ namespace welroNor.Tests
             Spectrum first = ui.Run(() => Histogram.spectrumObjects[0]);
             int row = ui.Run(() => Ui.Field<CustomSelectionDataGridView>(list, "dgvSpectraList").Rows.Cast<DataGridViewRow>()
                 .First(r => ((DataGridViewSpectrumNameCell)r.Cells[Ui.Field<DataGridViewColumn>(list, "SpectrumNameColumn").Index]).Value == first).Index);
-            // As a user does: the other spectrum's row is selected, then this row's eye is clicked.
-            ui.Run(() =>
-            {
-                CustomSelectionDataGridView grid = Ui.Field<CustomSelectionDataGridView>(list, "dgvSpectraList");
-                grid.ClearSelection();
-                grid.Rows[1 - row].Selected = true;
-                list.ActiveSpectrumChange(); // what the selection change raises on a click
-                Ui.Call(list, "SpectListCellClick", null, new DataGridViewCellEventArgs(visible, row));
-            });
+            // Right after the add, the added spectrum's row alone is highlighted, so this row's eye hides it.
+            ui.Run(() => Ui.Call(list, "SpectListCellClick", null, new DataGridViewCellEventArgs(visible, row)));
             Assert.False(first.visible);
 
             Assert.Contains("delete spectrum", ui.Answer(() => Ui.Call(list, "SpectListCellClick", null, new DataGridViewCellEventArgs(delete, row)), DialogResult.Yes));
@@ -167,6 +174,9 @@ namespace welroNor.Tests
             AcquisitionSetup setup = ui.Run(() => Ui.Field<AcquisitionSetup>(ui.Main, "AcqSetupF"));
             Assert.Contains("Adding Generic Writes", ui.Answer(() =>
             {
+                // The writes' tab is shown, as a user has it, so its grid raises its selection events.
+                Ui.Field<TabControl>(setup, "tabControlAcquisition").SelectedTab = Ui.Field<TabPage>(setup, "tabPageBoard");
+                Ui.Field<TabControl>(setup, "tctlBoardSettings").SelectedTab = Ui.Field<TabPage>(setup, "tabPageGenericWrites");
                 Ui.Field<CheckBox>(setup, "chkEnableGenericWrites").Checked = true;
                 Ui.Field<TextBox>(setup, "txtGWAddress").Text = "80G0";
                 Ui.Field<TextBox>(setup, "txtGWData").Text = "1";

@@ -138,6 +138,16 @@ namespace welroNor.Tests
             Assert.Equal(256, s.nbins);
             Assert.Equal(Enumerable.Range(0, 256).Select(i => (double)(c[4 * i] + c[4 * i + 1] + c[4 * i + 2] + c[4 * i + 3])), s.rebin.spectrumRebin.Select(p => p.Y));
             Assert.Equal("Rebin Enabled", ui.Run(() => Ui.Field<ToolStripLabel>(ui.Main, "lblRebinned").Text));
+            GraphPane pane = Ui.Field<GraphPane>(typeof(Histogram), "gpane");
+            Assert.True(ui.Run(() => pane.YAxis.Scale.Max) >= s.rebin.spectrumRebin.Max(p => p.Y), "the summed line is cut off");
+
+            ui.WithDialog(() => Ui.Call(ui.Main, "rebinFormToolStripMenuItem_Click", null, EventArgs.Empty), dialog => ui.Run(() =>
+            {
+                Ui.Field<ComboBox>(dialog, "cmbFactor").SelectedItem = 1;
+                Ui.Click(dialog, "btnOK");
+            }));
+            Assert.Equal(1024, s.nbins);
+            Assert.Equal(Tuple.Create(0.0, 1024.0), ui.Run(() => Tuple.Create(pane.XAxis.Scale.Min, pane.XAxis.Scale.Max)));
         }
 
         [Fact]
@@ -149,6 +159,7 @@ namespace welroNor.Tests
             Assert.True(Mc2Settings.enableDisableCalibration);
             Assert.StartsWith("Energy (", ui.Run(() => pane.XAxis.Title.Text));
             Assert.Equal(256, s.BinEdgesCalibrated[512]);
+            Assert.Equal("256", ui.Run(() => TickLabel(pane, 512)));
             string energy = Files.Path("energy.txt");
             ui.Run(() => welroNorMain.SaveFile(energy, s, SpectrumSaveModes.TXTDoubleEnergy));
             Assert.Equal("0.500 20", File.ReadAllLines(energy)[1]);
@@ -156,6 +167,14 @@ namespace welroNor.Tests
             ui.Run(() => Ui.Call(ui.Main, "tsbEnableDisableCalibration_Click", null, EventArgs.Empty));
             Assert.False(Mc2Settings.enableDisableCalibration);
             Assert.Equal("Channels", ui.Run(() => pane.XAxis.Title.Text));
+            Assert.Equal("512", ui.Run(() => TickLabel(pane, 512)));
+        }
+
+        /// <summary>The label ZedGraph draws for an X-axis tick at the given value.</summary>
+        private static string TickLabel(GraphPane pane, double value)
+        {
+            return (string)typeof(ZedGraph.Axis).GetMethod("MakeLabelEventWorks", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                .Invoke(pane.XAxis, new object[] { pane, 0, value });
         }
 
         [Fact]
@@ -250,6 +269,17 @@ namespace welroNor.Tests
             // The pointer inside the ROI shows the ROI's figures.
             ListView peak = Ui.Field<ListView>(Ui.Field<SpectrumProperties>(ui.Main, "PropF"), "lvPeak");
             Assert.Equal("490-535", ui.Run(() => peak.Items[0].SubItems[1].Text));
+            // Removing that ROI in the ROI editor empties its figures at once.
+            ui.Run(() => Ui.Call(ui.Main, "tsbDefineROI_Click", null, EventArgs.Empty));
+            ui.Run(() =>
+            {
+                Ui.Field<DataGridView>(ui.Main.ROIE, "dgvROI").Rows[0].Selected = true;
+                Ui.Click(ui.Main.ROIE, "btnRemove");
+            });
+            Assert.Equal("00", ui.Run(() => peak.Items[0].SubItems[1].Text));
+            // A newly active spectrum shows its own count under the pointer.
+            ui.Open(Files.Txt("low.txt", Files.Counts(height: 10)));
+            Assert.Equal("30", ui.Run(() => Ui.Field<Label>(cursor, "lblY").Text));
         }
 
         [Fact]
@@ -275,6 +305,7 @@ namespace welroNor.Tests
         {
             OpenMin();
             ToolStripMenuItem item = Ui.Field<ToolStripMenuItem>(ui.Main, "propertiesToolStripMenuItem");
+            Assert.True(ui.Run(() => item.Checked), "an open panel is marked");
             ui.Run(() => item.PerformClick());
             Assert.False(ui.Run(() => item.Checked));
             Assert.Null(Ui.Field<SpectrumProperties>(ui.Main, "PropF"));

@@ -103,7 +103,8 @@ namespace welroNor.Tests
             {
                 ToolStripDropDownButton criteria = Ui.Field<ToolStripDropDownButton>(List, "tsbStopCriteria");
                 Ui.Call(List, "StopCriteriaClicked", criteria, new ToolStripItemClickedEventArgs(Ui.Field<ToolStripMenuItem>(List, "realTimeToolStripMenuItem")));
-                Ui.Field<ToolStripTextBox>(List, "txtStopCriteria").Text = "1";
+                // A decimal time is taken and rounded to whole seconds.
+                Ui.Field<ToolStripTextBox>(List, "txtStopCriteria").Text = "1.4";
                 Ui.Call(List, "txtStopCriteria_KeyDown", null, new KeyEventArgs(Keys.Return));
             });
             Assert.Equal(StopCriteria.Real, ui.Run(() => s.StopCriteria));
@@ -237,6 +238,12 @@ namespace welroNor.Tests
             ListView lv = Ui.Field<ListView>(info, "lvInfo");
             Assert.Equal("1", ui.Run(() => lv.Items[4].SubItems[1].Text));
             Assert.Matches(@"^35\.\d °C$", ui.Run(() => lv.Items[9].SubItems[1].Text));
+            // While acquiring, the temperature is refused in its own row and the status row keeps the run's status.
+            ui.Run(() => Ui.Call(ui.Main, "tsbStartAll_Click", null, EventArgs.Empty));
+            ui.Run(() => Ui.Click(info, "btnRefresh"));
+            Assert.Contains("while acquisition is running", ui.Run(() => lv.Items[9].SubItems[1].Text));
+            Assert.DoesNotContain("temperature", ui.Run(() => lv.Items[1].SubItems[1].Text));
+            ui.Run(() => Ui.Call(ui.Main, "tsbStopAll_Click", null, EventArgs.Empty));
             ui.Run(() => Ui.Call(ui.Main, "runInformationToolStripMenuItem_Click", null, EventArgs.Empty));
         }
     }
