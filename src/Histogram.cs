@@ -2345,8 +2345,8 @@ namespace welroNor
         private void zg_PreviewKeyDown(object sender, PreviewKeyDownEventArgs e)
         {
             #region keyDown
-            // The keys below are the graph's own, so an arrow does not move the focus away.
-            e.IsInputKey = true;
+            // The arrows (37-40) are the graph's own keys, so they do not move the focus away.
+            e.IsInputKey = e.KeyValue >= 37 && e.KeyValue <= 40;
             if (e.KeyValue == 37) //Left arrow
             {
                 int bin = GetPointerPosition() - 1;

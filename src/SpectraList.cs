@@ -1334,7 +1334,7 @@ namespace welroNor
                 catch (Exception)
                 {
                     MessageBox.Show("Invalid name provided.", "Spectrum name change", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                    dgvSpectraList.Rows[sl_SelIndex].Cells[SpectrumNameColumn.Index].Value = spect;
+                    ((DataGridViewSpectrumNameCell)dgvSpectraList.Rows[sl_SelIndex].Cells[SpectrumNameColumn.Index]).Value = spect;
                     return;
                 }
 

@@ -161,6 +161,17 @@ namespace welroNor.Tests
             ui.Run(() => Ui.Call(list, "SpectListCellClick", null, new DataGridViewCellEventArgs(visible, row)));
             Assert.False(first.visible);
 
+            // An emptied name (Mono leaves "" in the cell) is refused and the row shows the name again.
+            int name = ui.Run(() => Ui.Field<DataGridViewColumn>(list, "SpectrumNameColumn").Index);
+            DataGridViewCell cell = ui.Run(() => Ui.Field<CustomSelectionDataGridView>(list, "dgvSpectraList").Rows[row].Cells[name]);
+            Assert.Contains("Invalid name", ui.Answer(() =>
+            {
+                cell.Value = "";
+                Ui.Call(list, "dgvSpectraList_CellEndEdit", null, new DataGridViewCellEventArgs(name, row));
+            }));
+            Assert.Equal("Test1", first.spectrumName);
+            Assert.Equal("Test1", ui.Run(() => cell.Value));
+
             Assert.Contains("delete spectrum", ui.Answer(() => Ui.Call(list, "SpectListCellClick", null, new DataGridViewCellEventArgs(delete, row)), DialogResult.Yes));
             Assert.Equal(1, ui.Run(() => Histogram.spectrumObjects.Count));
             Assert.DoesNotContain(first, ui.Run(() => Histogram.spectrumObjects.ToList()));
