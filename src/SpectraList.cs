@@ -634,10 +634,9 @@ namespace welroNor
                 //Get spectrum object
                 Spectrum spectrumObject = (Spectrum)((DataGridViewSpectrumNameCell)dgvSpectraList.Rows[i].Cells[SpectrumNameColumn.Index]).Value;
 
-                // The scan stops at the deleted row, so reselection happens only when the selected
-                // row is at or before it. The target is the last row that will remain, assuming
-                // rows and spectrumObjects have the same count. For example, with 4 spectra
-                // newSelectedIndex = 2 once one is removed.
+                // The selected row is found wherever it stands, so the last row that will remain is
+                // reselected after every delete, as the histogram makes the last spectrum active.
+                // For example, with 4 spectra newSelectedIndex = 2 once one is removed.
                 if (spectrumObject == GetSelectedSpectrum() && Histogram.spectrumObjects.Count > 1)
                 {
                     newSelectedIndex = Histogram.spectrumObjects.Count - 2;
@@ -645,7 +644,6 @@ namespace welroNor
                 if (Histogram.spectrumObjects.Contains(spectrumObject) && Histogram.spectrumObjects[index] == spectrumObject)
                 {
                     rowIndex = i;
-                    break;
                 }
             }
 
@@ -1821,8 +1819,9 @@ namespace welroNor
             this.dgvSpectraList.Size = new Size(287, 40);
             this.dgvSpectraList.TabIndex = 1;
             // Header clicks (row -1) come through ColumnHeaderMouseClick, which .NET and Mono both
-            // raise; Mono raises no CellClick for them.
-            this.dgvSpectraList.CellClick += (s, e) => { if (e.RowIndex >= 0) this.SpectListCellClick(s, e); };
+            // raise; Mono raises no CellClick for them. Mono raises CellClick inside the mouse-down,
+            // before it selects the clicked row, so row clicks are handled once the mouse-down is over.
+            this.dgvSpectraList.CellClick += (s, e) => { if (e.RowIndex >= 0) this.BeginInvoke(new Action(() => this.SpectListCellClick(s, e))); };
             this.dgvSpectraList.ColumnHeaderMouseClick += (s, e) => this.SpectListCellClick(s, new DataGridViewCellEventArgs(e.ColumnIndex, e.RowIndex));
             this.dgvSpectraList.CellEndEdit += new DataGridViewCellEventHandler(this.dgvSpectraList_CellEndEdit);
             this.dgvSpectraList.CellMouseEnter += new DataGridViewCellEventHandler(this.dgvSpectraList_CellMouseEnter);

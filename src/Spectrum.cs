@@ -541,6 +541,10 @@ namespace welroNor
 				ConnectDevice.Instance.UpdateSpectrumFromLibrary(this);
 			}
 			welroNorMain.MainF.RebinSpectrum(this);
+			if (Mc2Settings.enableDisableCalibration) {
+				// The calibrated edges follow the bin count that the rebin has just set.
+				CalcBinEdgesCalibrated();
+			}
 			GetBackGround(rebin.isRebinned);
 			foreach (ROI r in ROI) {
 				r.CalculateRegion();

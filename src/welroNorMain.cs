@@ -642,6 +642,10 @@ namespace welroNor
 			// adjust min bin
 			int newMin = (int)(GetXMinBin() * X_multiplier);
 
+			// The pointer is scaled from where it stands before the calibration is recalculated,
+			// since that clamps it to the new bin count.
+			int newBin = (int)(Histogram.GetPointerPosition() * X_multiplier);
+
 			// adjust rebin factor
 			spect.rebin.rebinFactor = rebinFactor;
 
@@ -722,8 +726,6 @@ namespace welroNor
 			// Refresh Zedgraph to show new values
 			// Update pointer and spectrum statistics
 			// (Zedgraph is refreshed here first to show new bin/channel Axis Labels after rebin)
-			int newBin = (int)(Histogram.GetPointerPosition() * X_multiplier);
-
 			MainF.SetPointerAtBin(newBin);
 			spect.Process();
 

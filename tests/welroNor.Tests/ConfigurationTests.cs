@@ -176,6 +176,38 @@ namespace welroNor.Tests
             Assert.Equal(1, ui.Run(() => Histogram.spectrumObjects.Count));
             Assert.DoesNotContain(first, ui.Run(() => Histogram.spectrumObjects.ToList()));
         }
+
+        [Fact]
+        public void DeletingARowThatIsNotActiveLeavesThePanelsOnTheActiveSpectrum()
+        {
+            ui.Clear();
+            foreach (string file in new[] { "a.n42", "b.n42", "c.n42" })
+                ui.Open(Files.N42(file));
+            SpectraList list = Ui.Field<SpectraList>(ui.Main, "SpecListF");
+            CustomSelectionDataGridView grid = Ui.Field<CustomSelectionDataGridView>(list, "dgvSpectraList");
+            int name = ui.Run(() => Ui.Field<DataGridViewColumn>(list, "SpectrumNameColumn").Index);
+            int delete = ui.Run(() => Ui.Field<DataGridViewColumn>(list, "DeleteColumn").Index);
+            int visible = ui.Run(() => Ui.Field<DataGridViewColumn>(list, "VisibleColumn").Index);
+            // The mouse as a user presses it: the middle row is made active, then the first row's delete button.
+            Func<int, int, MouseEventArgs> at = (column, row) =>
+            {
+                System.Drawing.Rectangle r = grid.GetCellDisplayRectangle(column, row, false);
+                return new MouseEventArgs(MouseButtons.Left, 1, r.X + r.Width / 2, r.Y + r.Height / 2, 0);
+            };
+            ui.Run(() => { Ui.Call(grid, "OnMouseDown", at(name, 1)); Ui.Call(grid, "OnMouseUp", at(name, 1)); });
+            Assert.EndsWith("b.n42", ui.Active.fileName);
+            // The click's own work may wait for the mouse-down to end, so it is let run before the answer counts.
+            ui.Answer(() => { Ui.Call(grid, "OnMouseDown", at(delete, 0)); Ui.Call(grid, "OnMouseUp", at(delete, 0)); Application.DoEvents(); }, DialogResult.Yes);
+
+            Spectrum active = ui.Active;
+            Assert.Equal(2, ui.Run(() => Histogram.spectrumObjects.Count));
+            Assert.Same(active, ui.Run(() => ((DataGridViewSpectrumNameCell)grid.SelectedRows.Cast<DataGridViewRow>().Single().Cells[name]).Value));
+            ListView props = Ui.Field<ListView>(Ui.Field<SpectrumProperties>(ui.Main, "PropF"), "lvSpectrum");
+            Assert.Equal(active.fileName, ui.Run(() => props.Items[0].SubItems[1].Text));
+            // The other row's eye works again.
+            Assert.Equal(1, ui.Run(() => grid.Rows.Cast<DataGridViewRow>().Count(r => ((DataGridViewImageCheckButtonCell)r.Cells[visible]).Enabled)));
+        }
+
         [Fact]
         public void GenericWritesReachTheBoardAndABadValueIsRefused()
         {

@@ -125,15 +125,20 @@ namespace welroNor.Tests
             ui.Run(() => Ui.Click(editor, "btnCancel"));
         }
 
+        private void Rebin(int factor)
+        {
+            ui.WithDialog(() => Ui.Call(ui.Main, "rebinFormToolStripMenuItem_Click", null, EventArgs.Empty), dialog => ui.Run(() =>
+            {
+                Ui.Field<ComboBox>(dialog, "cmbFactor").SelectedItem = factor;
+                Ui.Click(dialog, "btnOK");
+            }));
+        }
+
         [Fact]
         public void RebinningBy4SumsGroupsOf4Bins()
         {
             Spectrum s = OpenMin();
-            ui.WithDialog(() => Ui.Call(ui.Main, "rebinFormToolStripMenuItem_Click", null, EventArgs.Empty), dialog => ui.Run(() =>
-            {
-                Ui.Field<ComboBox>(dialog, "cmbFactor").SelectedItem = 4;
-                Ui.Click(dialog, "btnOK");
-            }));
+            Rebin(4);
             int[] c = Files.Counts();
             Assert.Equal(256, s.nbins);
             Assert.Equal(Enumerable.Range(0, 256).Select(i => (double)(c[4 * i] + c[4 * i + 1] + c[4 * i + 2] + c[4 * i + 3])), s.rebin.spectrumRebin.Select(p => p.Y));
@@ -141,13 +146,24 @@ namespace welroNor.Tests
             GraphPane pane = Ui.Field<GraphPane>(typeof(Histogram), "gpane");
             Assert.True(ui.Run(() => pane.YAxis.Scale.Max) >= s.rebin.spectrumRebin.Max(p => p.Y), "the summed line is cut off");
 
-            ui.WithDialog(() => Ui.Call(ui.Main, "rebinFormToolStripMenuItem_Click", null, EventArgs.Empty), dialog => ui.Run(() =>
-            {
-                Ui.Field<ComboBox>(dialog, "cmbFactor").SelectedItem = 1;
-                Ui.Click(dialog, "btnOK");
-            }));
+            Rebin(1);
             Assert.Equal(1024, s.nbins);
             Assert.Equal(Tuple.Create(0.0, 1024.0), ui.Run(() => Tuple.Create(pane.XAxis.Scale.Min, pane.XAxis.Scale.Max)));
+        }
+
+        [Fact]
+        public void RebinningWithTheCalibrationOnKeepsTheRoiAndThePointer()
+        {
+            Spectrum s = OpenMin();
+            int gross = s.ROI.Single().grossTotal;
+            ui.Run(() => Ui.Call(ui.Main, "tsbEnableDisableCalibration_Click", null, EventArgs.Empty));
+            ui.Run(() => welroNorMain.MainF.SetPointerAtBin(700));
+            Rebin(4);
+            Assert.Equal(175, ui.Run(() => Histogram.GetPointerPosition()));
+            Rebin(1);
+            Assert.Equal(700, ui.Run(() => Histogram.GetPointerPosition()));
+            Assert.Equal(gross, s.ROI.Single().grossTotal);
+            Assert.Equal(256, s.BinEdgesCalibrated[512]);
         }
 
         [Fact]
