@@ -541,8 +541,8 @@ namespace welroNor
 				ConnectDevice.Instance.UpdateSpectrumFromLibrary(this);
 			}
 			welroNorMain.MainF.RebinSpectrum(this);
-			if (Mc2Settings.enableDisableCalibration) {
-				// The calibrated edges follow the bin count that the rebin has just set.
+			if (Mc2Settings.enableDisableCalibration && m_BinEdgesCalibrated != null && m_BinEdgesCalibrated.Length != nbins + 1) {
+				// The calibrated edges follow the bin count that a rebin has just changed.
 				CalcBinEdgesCalibrated();
 			}
 			GetBackGround(rebin.isRebinned);
