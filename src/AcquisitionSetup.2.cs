@@ -438,10 +438,6 @@ namespace welroNor
                 MessageBox.Show("No Device is connected.", "Status");
             }
 
-            // This restart runs on every path, including when no device is connected. When
-            // acquisition was started it follows the earlier restart.
-            m_parent.ReStartAcquisition();
-
             // The dialog closes only when the Done button triggered this handler. Any other sender
             // applies the settings and leaves the form open.
             if (sender == btnDone)
