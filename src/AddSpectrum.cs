@@ -99,6 +99,7 @@ namespace welroNor {
         /// </summary>
         public void UpdateOnlineList() {
             dgvOnlineSpectrum.Rows.Clear();
+            N42FieldsList.Clear();
             for (int a = 0; a < Mc2Settings.lcd.Count; a++) {
                 if (Mc2Settings.lcd[a] != null) {
                     for (int b = 0; b < Histogram.boardParameters[a].channels.Count; b++) {
@@ -190,8 +191,13 @@ namespace welroNor {
                 // anything it references.
                 readerSettings.DtdProcessing = DtdProcessing.Ignore;
                 readerSettings.XmlResolver = null;
-                using (XmlReader reader = XmlReader.Create(path, readerSettings)) {
-                    dataSet.ReadXml(reader);
+                try {
+                    using (XmlReader reader = XmlReader.Create(path, readerSettings)) {
+                        dataSet.ReadXml(reader);
+                    }
+                }
+                catch (XmlException) {
+                    return false;
                 }
                 // Only the presence of this table matters. A missing file returns false.
                 if (dataSet.Tables["RadInstrumentInformationExtension"] != null)
@@ -425,7 +431,7 @@ namespace welroNor {
                 int rowIndex = e.RowIndex;
                 var cell = (DataGridViewTextBoxCell)dgvOnlineSpectrum.Rows[rowIndex].Cells[columnIndex];
                 var name = (string)cell.Value;
-                if (!IsValidFileName(name)) {
+                if (!managedValuesList.Contains(name) && !IsValidFileName(name)) {
                     // lastCellVal is the value captured when the edit began. A missing file
                     // reverts the cell to it.
                     if (lastCellVal != null) {
