@@ -79,6 +79,7 @@ namespace welroNor
                 if (value < 2) return;
                 int channels = NumChannels;
                 if (channels == value) return;
+                UInt32 mask = ChannelMask;
                 if (channels < value)
                 {
                     for (int add = value - channels, i = 0; i < add; i++)
@@ -100,7 +101,8 @@ namespace welroNor
                     }
                 // Re-runs the mask against the new channel count so cells gained or lost take the
                 // right enabled state.
-                ChannelMask &= (1u << NumChannels) - 1u;
+                m_ChannelMask = ~mask;
+                ChannelMask = mask;
                 UpdateCellsMarkers( );
                 UpdateSize( );
             }
