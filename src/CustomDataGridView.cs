@@ -20,13 +20,16 @@ namespace welroNor
 
         protected virtual void ManageKeyDown(object sender, KeyEventArgs e)
         {
-            // Events relating to row selection using the up and down arrow keys
-            // or the page up and page down keys
+            // Events relating to row selection using the up and down arrow keys,
+            // the page up and page down keys, the home and end keys or the enter key
 
             if ( e.KeyCode != Keys.Up   &&
                  e.KeyCode != Keys.Down &&
                  e.KeyCode != Keys.Next &&
-                 e.KeyCode != Keys.Prior )
+                 e.KeyCode != Keys.Prior &&
+                 e.KeyCode != Keys.Home &&
+                 e.KeyCode != Keys.End &&
+                 e.KeyCode != Keys.Enter )
                 return;
 
             // Arms a single SelectionChanged for the selection change this key is about to cause.
