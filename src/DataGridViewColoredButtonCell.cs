@@ -94,8 +94,8 @@ namespace welroNor
                 if (height < 0) height = 0;
 
                 // A new brush is created on every paint.
-                Brush brush = new SolidBrush(color);
-                graphics.FillRectangle(brush, x, y, width, height);
+                using (Brush brush = new SolidBrush(color))
+                    graphics.FillRectangle(brush, x, y, width, height);
             }
         }
     }
