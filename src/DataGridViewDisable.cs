@@ -29,6 +29,16 @@ namespace welroNor
                 Color backgroundColor = Color.Empty;
                 Color foreColor = Color.Empty;
 
+                // Capture the current colors as the enabled ones if none were stored yet
+                if (!value)
+                {
+                    if (enabledBackgroundColor.IsEmpty) enabledBackgroundColor = base.BackgroundColor;
+                    if (enabledForeColor.IsEmpty) enabledForeColor = base.ForeColor;
+                    if (enabledBackColor.IsEmpty) enabledBackColor = cellStyle.BackColor;
+                    if (enabledSelectionForeColor.IsEmpty) enabledSelectionForeColor = cellStyle.SelectionForeColor;
+                    if (enabledSelectionBackColor.IsEmpty) enabledSelectionBackColor = cellStyle.SelectionBackColor;
+                }
+
                 // base.Enabled is set before the colors, so the overridden setters below already
                 // see the new state and do not overwrite the stored enabled colors with disabled
                 // ones.
