@@ -76,10 +76,10 @@ namespace welroNor
         public DataGridViewImageCheckButtonCell(Image uncheckedI, Image checkedI)
         {
             commonConstructor();   
-            // The fields are assigned directly, bypassing the setters, so Icon is not set from
-            // these images until Checked or an image property is assigned.
+            // The checked image field is assigned directly; the unchecked image goes through its
+            // setter so Icon shows it for the initial unchecked state.
             checkedImage    = checkedI;
-            uncheckedImage  = uncheckedI;
+            UncheckedImage  = uncheckedI;
 
         }
 
