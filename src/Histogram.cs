@@ -849,6 +849,8 @@ namespace welroNor
                 bool checkForSpectrumName = false;
                 bool checkForRebinFactor = false;
                 bool checkLLD_ULD_Niters = false;
+                checkForCalibration = false;
+                checkForROI = false;
 
                 List<string> allReadLines = new List<string>();
 
@@ -3243,7 +3245,7 @@ namespace welroNor
                             ++index;
                             if (count == acqActiveSpectrum)
                             {
-                                break;
+                                return index;
                             }
 
                         }
