@@ -3571,6 +3571,9 @@ namespace welroNor
                                     {
                                         RegionPList = activeROI.regionValues;
                                     }
+                                    // A region narrower than one rebinned bin has no points to draw.
+                                    if (RegionPList.Count == 0)
+                                        continue;
 
                                     double[] regionBKGValue;
                                     PointPairList regionBKGPairs = new PointPairList();

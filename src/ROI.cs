@@ -228,7 +228,7 @@ namespace welroNor
             // Relative uncertainty in percent: the square root of gross counts plus a background
             // term built from the first and last bins, divided by net counts. (_th2X.Length - 2) /
             // 2 is integer division.
-            this.uncertainty = Histogram.RoundUp(Math.Sqrt(totalCounts + ((_th2X.Length - 2) / 2) * (_spectrumRegion[0].Y + _spectrumRegion[_spectrumRegion.Count - 1].Y)) / countsBelowBackground * 100);
+            this.uncertainty = Histogram.RoundUp(Math.Sqrt(totalCounts + (_spectrumRegion.Count == 0 ? 0 : ((_th2X.Length - 2) / 2) * (_spectrumRegion[0].Y + _spectrumRegion[_spectrumRegion.Count - 1].Y))) / countsBelowBackground * 100);
 
             this.grossTotal = (int)totalCounts;
             this.netTotal = (int)countsBelowBackground;

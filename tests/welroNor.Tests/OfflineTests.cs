@@ -138,9 +138,12 @@ namespace welroNor.Tests
         public void RebinningBy4SumsGroupsOf4Bins()
         {
             Spectrum s = OpenMin();
+            // Bins 601 and 602 fall in one rebinned bin, so this ROI is left with no points.
+            ui.Run(() => new ROI(s, 601, 602));
             Rebin(4);
             int[] c = Files.Counts();
             Assert.Equal(256, s.nbins);
+            Assert.Equal(0, s.ROI.Single(r => r.startBin == 601).grossTotal);
             Assert.Equal(Enumerable.Range(0, 256).Select(i => (double)(c[4 * i] + c[4 * i + 1] + c[4 * i + 2] + c[4 * i + 3])), s.rebin.spectrumRebin.Select(p => p.Y));
             Assert.Equal("Rebin Enabled", ui.Run(() => Ui.Field<ToolStripLabel>(ui.Main, "lblRebinned").Text));
             GraphPane pane = Ui.Field<GraphPane>(typeof(Histogram), "gpane");
