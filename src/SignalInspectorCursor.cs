@@ -50,7 +50,10 @@ namespace welroNor {
         }
         public SignalInspectorCursor(string label, double x, double y, Color color, SymbolType symbolType) :this(label, x, y, color, symbolType, 1, 3) { }
         public SignalInspectorCursor(SignalInspectorCursor rhs) : base(rhs) {
-            _hline = new ZedGraph.LineItem("h_" + rhs.Label);
+            _hline = new ZedGraph.LineItem(rhs._hline);
+            _marker = new ZedGraph.LineItem(rhs._marker);
+            if (rhs._position != null)
+                _setPosition(rhs._position.X, rhs._position.Y);
         }
 
         /// <summary>
