@@ -150,6 +150,7 @@ namespace welroNor
 
                 if (mLastConfiguredChannel != null)
                 {
+                    mSelectedChannel = mLastConfiguredChannel;
                     // Read the controls into the working copies, then write them into the previous
                     // channel's own parameter objects before the controls are overwritten.
                     WaveformParameters oldWaveformParam = mLastConfiguredChannel.board.waveformParameters;
@@ -163,6 +164,14 @@ namespace welroNor
                     EnergySkimParameters oldEnergySkimParam = mLastConfiguredChannel.dppParameters.energySkimParameters;
                     LoadEnergySkimParameters();
                     energySkimParam.CopyTo(oldEnergySkimParam);
+                    mSelectedChannel = activeChannel;
+                }
+
+                if (mSelectedChannel == null)
+                {
+                    gbeMonOutSettings.Enabled = false;
+                    gbeEnergySkim.Enabled = false;
+                    return;
                 }
 
                 // Rebuilds the probe lists before the Fill methods look for the matching items.
@@ -773,7 +782,7 @@ namespace welroNor
             double maxx = double.MinValue;
             foreach (CurveItem curve in zgSignalPane.CurveList)
             {
-                if (!(curve is SignalInspectorCursor))
+                if (!(curve is SignalInspectorCursor) && curve.Points.Count > 0)
                 {
                     double curvex = curve.Points[curve.Points.Count - 1].X;
                     if (maxx < curvex)
@@ -1178,6 +1187,7 @@ namespace welroNor
                     if (status != 0)
                     {
                         System.Windows.Forms.MessageBox.Show("Cannot configure Board: ERR " + status, "Signal Inspector Apply", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        SetZedGraphPreventRefresh(oRef);
                         return;
                     }
                 }
@@ -1197,6 +1207,12 @@ namespace welroNor
                 energySkimParam.CopyTo(energySkim1);
 
                 int iStatus = ConfigureBoard(mSelectedChannel, CAENDPP_AcqMode_t.CAENDPP_AcqMode_Waveform);
+                if (iStatus != 0)
+                {
+                    System.Windows.Forms.MessageBox.Show("Cannot configure Board: ERR " + iStatus, "Signal Inspector Apply", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    SetZedGraphPreventRefresh(oRef);
+                    return;
+                }
 
                 // Rebuilds the curves for the new record length and probes.
                 m_parent.AllocateSignals(mSelectedChannel.board.DPPLibBid, true);

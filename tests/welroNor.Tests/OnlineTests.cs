@@ -213,6 +213,9 @@ namespace welroNor.Tests
             Assert.True(Mc2Settings.NS > 0);
             Assert.True(Mc2Settings.anologTraces[0].Max() > 100);
             ui.Run(() => Ui.Call(ui.Main, "tsbStopAll_Click", null, EventArgs.Empty));
+            // An offline spectrum made active leaves the inspector with no channel.
+            ui.Open(Files.N42());
+            ui.Run(() => welroNorMain.MainF.RemoveSpectrum(2, false));
             ui.Run(() => Ui.Call(ui.Main, "tsbSignalInspector_Click", null, EventArgs.Empty));
             Assert.Null(Ui.Field<Signals>(ui.Main, "SignalsF"));
         }
