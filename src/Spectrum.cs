@@ -485,7 +485,7 @@ namespace welroNor
 		/// <summary>
 		/// Returns -1 when there are no edges, -2 below the first edge and -3 above the last edge.
 		/// Otherwise it returns the lower edge index of the containing bin. When there are only two
-		/// edges the loop never runs, so the initial -4 is returned.
+		/// edges the loop never runs, so bin 0 is returned.
 		/// </summary>
 		public int GetBinOfEnergy(double energy) {
 			int BinNum = 0;
@@ -516,7 +516,7 @@ namespace welroNor
 					BinNum = Index;
 				}
 			}
-			return Index;
+			return BinNum;
 		}
 
 		public double GetEnergyOfBin(int bin) {
