@@ -123,7 +123,7 @@ namespace welroNor.Util
 
             /* Make Centroid x-Axis Bin Value(not index) */
             for (i = 0; i < xList.Length && xList[i] < centroid; i++);
-            if (i < xList.Length)
+            if (i > 0 && i < xList.Length)
                 centroid += (xList[i] - xList[i - 1]) / 2.0; 
 
 
@@ -1219,9 +1219,9 @@ namespace welroNor.Util
 
         public static string getDateTimeN42Format(DateTime dt)
         {
-            // The "M" pattern means the month is not zero-padded; for example, March gives
-            // 2020-3-05T14:07:00.
-            return dt.ToString("yyyy-M-dTHH:mm:ss");
+            // Month and day are zero-padded; for example, March 5 gives
+            // 2020-03-05T14:07:00.
+            return dt.ToString("yyyy-MM-ddTHH:mm:ss");
         }
 
         public static string getDPPLibErrorDescription(int retCode)
