@@ -176,8 +176,9 @@ namespace welroNor
 				// the symbol is hidden.
 				if(m_line.Points.Count > 2)
 					m_line.RemovePoint( 2 );
-				// Blanking the type alters whatever Symbol object the line holds, which after
-				// ShowMarker was set is the marker's own Symbol instance.
+				// The line gets its own Symbol before the type is blanked, so the marker's own
+				// Symbol instance keeps its type.
+				m_line.Symbol = new Symbol();
 				m_line.Symbol.Type = SymbolType.None;
 			}
 		}
