@@ -126,6 +126,7 @@ namespace welroNor
                     }
                     catch (Exception ex)
                     {
+                        timerSignalInspector.Stop();
                         MessageBox.Show(ex.Message, "Get Waveform");
                         res = 203;
                     }
@@ -140,7 +141,7 @@ namespace welroNor
                 Channel activeChannel = mc2Settings.SelectedChannel;
                 // Waveform polling runs only while the acquisition timer is running and the
                 // selected channel is acquiring. Otherwise the inspector timer is stopped.
-                if (timerAcquisition.Enabled && activeChannel.acqState)
+                if (timerAcquisition.Enabled && activeChannel != null && activeChannel.acqState)
                 {
                     StartSignalInspectorTimer();
                 }
