@@ -268,17 +268,17 @@ namespace welroNor
 				}
 				if (!File.Exists(BaseSettingsFilePath))
 				{
-					// The default files are looked up by bare name, so they are resolved against
-					// the current working directory, not the executable's folder.
-					File.Copy(SettingsFileName, BaseSettingsFilePath);
+					// The default files are looked up in the executable's folder, whatever the
+					// current working directory.
+					File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, SettingsFileName), BaseSettingsFilePath);
 				}
 				if (!File.Exists(DockStatusFilePath))
 				{
-					File.Copy(DockStatusFileName, DockStatusFilePath);
+					File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, DockStatusFileName), DockStatusFilePath);
 				}
 				if (!File.Exists(SplittersFilePath))
 				{
-					File.Copy(SplittersFileName, SplittersFilePath);
+					File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, SplittersFileName), SplittersFilePath);
 				}
 
 				// The version stamp is written only after the defaults are in place, so the next
@@ -428,8 +428,8 @@ namespace welroNor
 
 		/// <summary>
 		/// The family suffix goes before the extension of the settings file name. A null board
-		/// gives "Settings_General.xml" and an X725 board gives "Settings_X725.xml". The result is
-		/// a bare relative name.
+		/// gives "Settings_General.xml" and an X725 board gives "Settings_X725.xml", in the
+		/// executable's folder.
 		/// </summary>
 		public string GetBoardLimitsFilePath(Board BRD)
 		{
@@ -473,7 +473,7 @@ namespace welroNor
 				}
 
 			confFilePath = removeext + "_" + suffix + "." + exten;
-			return confFilePath;
+			return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, confFilePath);
 		}
 
 		public string GetDefaultSaveBoardSettingsFileName(Board BRD)
@@ -542,8 +542,6 @@ namespace welroNor
 
 		public void DisconnectBoard(int index, bool onFail = false)
 		{
-			RemoveHVChannels(index);
-
 			if (!onFail)
 			{
 				if (CheckForOnlineCurves(index))
@@ -575,6 +573,8 @@ namespace welroNor
 				// asking the user.
 				DeleteAllSpectrumsOfBoard(index, false);
 			}
+
+			RemoveHVChannels(index);
 
 			// The slot is nulled rather than removed so the indices of the other boards stay
 			// valid.

@@ -1847,19 +1847,19 @@ namespace welroNor.Util
         #endregion XML
 
         /// <summary>
-        /// The path is relative, so it resolves against the current working directory; for example,
-        /// "config files\defaultBoard_&lt;family&gt;.cbs".
+        /// The path lies in the executable's folder, whatever the current working directory; for
+        /// example, "config files\defaultBoard_&lt;family&gt;.cbs" there.
         /// </summary>
         public static string GetDefaultBoardConfigurationFilePath(Board B)
         {
             string fname = "defaultBoard_" + B.BoardFamilyName + ".cbs";
-            return Path.Combine(@"config files", fname);
+            return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"config files", fname);
         }
 
         public static string GetDefaultSpectrumFilePath(Board B)
         {
             string fname = "defaultSpectrum_" + B.BoardFamilyName + ".n42";
-            return Path.Combine(@"config files", fname);
+            return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"config files", fname);
         }
 
         /// <summary>
