@@ -1,5 +1,5 @@
 // Stand-in for the device vendor's own C# wrapper (CAENDPPlib_CS_Wrap), which can't be had:
-// only the two result constants that welroNorMain.4.cs reads.
+// only the two result constants that welroNorMain.Acquisition.cs reads.
 namespace CAENDPPlib_CS_Wrap
 {
     public static class TaskHandler
