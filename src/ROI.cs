@@ -124,8 +124,8 @@ namespace welroNor
             PointPairList _spectrumBase;
             double[] _bkgYvalues; int _start, _end;
             PointPairList regionList;
-            double[] _th2Y;
-            double[] _th2X;
+            double[] _regionBkgValues;
+            double[] _regionNetValues;
             int _len;
 
             if (!this.Spectrum.rebin.isRebinned || forceUnrebinned) //si NO esta rebinieada o si forzamos el lakculo sin rebinrar
@@ -141,10 +141,10 @@ namespace welroNor
                 // reuse them.
                 if (bkgYValues.Length != _len)
                     bkgYValues = new double[_len];
-                _th2Y = bkgYValues;
+                _regionBkgValues = bkgYValues;
                 if (NETYValues.Length != _len)
                     NETYValues = new double[_len];
-                _th2X = NETYValues;
+                _regionNetValues = NETYValues;
             }
             else //si ESTA rebinieada
             {
@@ -157,10 +157,10 @@ namespace welroNor
                 _len = _end - _start;
                 if (bkgRebinnedYValues.Length != _len)
                     bkgRebinnedYValues = new double[_len];
-                _th2Y = bkgRebinnedYValues;
+                _regionBkgValues = bkgRebinnedYValues;
                 if (NETRebinnedYValues.Length != _len)
                     NETRebinnedYValues = new double[_len];
-                _th2X = NETRebinnedYValues;
+                _regionNetValues = NETRebinnedYValues;
             }
             // regionList aliases the stored region list, so clearing it here also empties the
             // property.
@@ -168,7 +168,7 @@ namespace welroNor
 
             _spectrumRegion.Clear();
             //slice del background
-            Array.Copy(_bkgYvalues, _start, _th2Y, 0, _len);
+            Array.Copy(_bkgYvalues, _start, _regionBkgValues, 0, _len);
             double[] _binEdges = this.Spectrum.BinEdges;
             double[] edges = new double[_len + 1]; //key de cada grupo para calcular el centroide
             double[] values = new double[_len + 1];
@@ -179,19 +179,19 @@ namespace welroNor
             // closing edge.
             for (int index = _start; index < _end; index++)
             {
-                int count0ihIndex = index - _start;
+                int regionIndex = index - _start;
                 PointPair auxPoint = new PointPair(_spectrumBase[index].X,_spectrumBase[index].Y);
                 _spectrumRegion.Add(auxPoint);
 
                 // Net value per bin is the bin content minus the background at the same index.
-                _th2X[count0ihIndex] = auxPoint.Y - _bkgYvalues[index];
-                edges[count0ihIndex] = _binEdges[index];
-                values[count0ihIndex] = auxPoint.X;
+                _regionNetValues[regionIndex] = auxPoint.Y - _bkgYvalues[index];
+                edges[regionIndex] = _binEdges[index];
+                values[regionIndex] = auxPoint.X;
 
                 // Gross counts truncate each bin to an integer, while net counts keep the
                 // fraction.
                 totalCounts += (int)(auxPoint.Y);
-                countsBelowBackground += (_th2X[count0ihIndex]);
+                countsBelowBackground += (_regionNetValues[regionIndex]);
 
                 if (largeValue < auxPoint.Y) largeValue = auxPoint.Y;
             }
@@ -205,18 +205,18 @@ namespace welroNor
             double amplitude = 0;
             if (Mc2Settings.peakFitting == General.PeakFittingType.Simple)
             {
-                Util.General.GetSimplePeakFitParameters(edges, _th2X, out amplitude, out center, out fwhm);
+                Util.General.GetSimplePeakFitParameters(edges, _regionNetValues, out amplitude, out center, out fwhm);
                 // Multiplying by 2.355 turns a Gaussian sigma into a full width at half maximum.
                 // Example: sigma 2 gives about 4.71.
                 fwhm *= 2.355;
-                Util.General.GetSimplePeakFitParameters(values, _th2X, out amplitude, out centerUncalibrated, out fwhmUncalibrated);
+                Util.General.GetSimplePeakFitParameters(values, _regionNetValues, out amplitude, out centerUncalibrated, out fwhmUncalibrated);
                 fwhmUncalibrated *= 2.355;
             }
             else if (Mc2Settings.peakFitting == General.PeakFittingType.Advanced)
             {
                 ConnectRebin root = new ConnectRebin();
-                root.GetFWHM(edges, _th2X, out amplitude, out center, out fwhm);
-                root.GetFWHM(values, _th2X, out amplitude, out centerUncalibrated, out fwhmUncalibrated);
+                root.GetFWHM(edges, _regionNetValues, out amplitude, out center, out fwhm);
+                root.GetFWHM(values, _regionNetValues, out amplitude, out centerUncalibrated, out fwhmUncalibrated);
             }
             // Goes through the centroid setter, so a failed fit still leaves a midpoint value.
             this.centroid = Histogram.RoundUp(center);
@@ -226,9 +226,9 @@ namespace welroNor
             this.amplitude = Histogram.RoundUp(amplitude);
 
             // Relative uncertainty in percent: the square root of gross counts plus a background
-            // term built from the first and last bins, divided by net counts. (_th2X.Length - 2) /
-            // 2 is integer division.
-            this.uncertainty = Histogram.RoundUp(Math.Sqrt(totalCounts + (_spectrumRegion.Count == 0 ? 0 : ((_th2X.Length - 2) / 2) * (_spectrumRegion[0].Y + _spectrumRegion[_spectrumRegion.Count - 1].Y))) / countsBelowBackground * 100);
+            // term built from the first and last bins, divided by net counts.
+            // (_regionNetValues.Length - 2) / 2 is integer division.
+            this.uncertainty = Histogram.RoundUp(Math.Sqrt(totalCounts + (_spectrumRegion.Count == 0 ? 0 : ((_regionNetValues.Length - 2) / 2) * (_spectrumRegion[0].Y + _spectrumRegion[_spectrumRegion.Count - 1].Y))) / countsBelowBackground * 100);
 
             this.grossTotal = (int)totalCounts;
             this.netTotal = (int)countsBelowBackground;
