@@ -143,7 +143,7 @@ namespace welroNor {
             ((DataGridViewButtonCell)dgvOnlineSpectrum.Rows[newRowIndex].Cells[ConfigBrowseColumn.Index]).Value = browseImage;
             // One entry is added per grid row. The Edit and Done handlers look entries up by row
             // index, so this list has to stay aligned with the grid rows.
-            N42FieldsList.Add(new EditPropertyFields((int)ch.board.boardInfo.EnergyMaxNBits, (int)7, 0, 0, 0));
+            N42FieldsList.Add(new EditPropertyFields((int)ch.board.boardInfo.EnergyMaxNBits, 7, 0, 0, 0));
 
         }
         /// <summary>

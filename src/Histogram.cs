@@ -693,7 +693,7 @@ namespace welroNor
                 }
                 if (nitersOut < 0)
                 {
-                    nitersOut = (decimal)50;
+                    nitersOut = 50;
                 }
                 //Support for N42 Rates
                 double rate;
@@ -1011,7 +1011,7 @@ namespace welroNor
                 }
                 if (nitersOut < 0)
                 {
-                    nitersOut = (decimal)50;
+                    nitersOut = 50;
                 }
 
                 newSpectrum = GetSpectrumFromParameters(rebinFactor, spectrumToBeRead, countsToBeRead, spectrName, lldOut, uldOut, nitersOut, realtimeOut, deadtimeOut, read_energyCalib, ROIstartPoints, ROIendPoints);
@@ -1081,7 +1081,7 @@ namespace welroNor
                 }
                 if (nitersOut < 0)
                 {
-                    nitersOut = (decimal)50;
+                    nitersOut = 50;
                 }
 
                 // Plain text files carry no calibration, so an empty one is passed.

@@ -293,7 +293,7 @@ namespace welroNor
         /// </summary>
         public void DrawSignals()
         {       
-            double ts = ((double)Mc2Settings.tsample / (double)1000);
+            double ts = (Mc2Settings.tsample / 1000);
 
             if (setCursorsOnFirstDraw)
             {
@@ -418,7 +418,7 @@ namespace welroNor
                 for (int i = 0; i < recordLength; i++)
                 {
                     double x = General.IntToDouble(i) * conversionFactor;
-                    double y = (double)0;
+                    double y = 0;
 
                     list.Add(x, y);
                 }
