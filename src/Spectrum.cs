@@ -490,7 +490,7 @@ namespace welroNor
 		public int GetBinOfEnergy(double energy) {
 			int BinNum = 0;
 			int TopBin;
-			int Index = -4;
+			int Index;
 			if (m_BinEdgesCalibrated == null) {
 				return -1;
 			}
