@@ -1187,7 +1187,6 @@ namespace welroNor
                     if (status != 0)
                     {
                         System.Windows.Forms.MessageBox.Show("Cannot configure Board: ERR " + status, "Signal Inspector Apply", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                        SetZedGraphPreventRefresh(oRef);
                         return;
                     }
                 }
@@ -1210,7 +1209,6 @@ namespace welroNor
                 if (iStatus != 0)
                 {
                     System.Windows.Forms.MessageBox.Show("Cannot configure Board: ERR " + iStatus, "Signal Inspector Apply", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                    SetZedGraphPreventRefresh(oRef);
                     return;
                 }
 
@@ -1234,8 +1232,11 @@ namespace welroNor
             {
                 System.Windows.Forms.MessageBox.Show(err.Message, "Signal Inspector Apply", MessageBoxButtons.OK);
             }
-
-            SetZedGraphPreventRefresh(oRef);
+            // Runs on the early returns too, so a failed configuration never leaves the graph frozen.
+            finally
+            {
+                SetZedGraphPreventRefresh(oRef);
+            }
         }
 
         /// <summary>
